@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class _MouseHandlerGame : MonoBehaviour 
+{
+	
+	public _MouseHandlerGame(){}
+	
+	// Use this for initialization
+	void Start () 
+	{
+		MouseHandler mouseHandler = MouseHandler.GetInstance();
+		mouseHandler.MouseDown += new MouseEventHandler(handler_MouseDown);
+	}
+	
+	private void handler_MouseDown(object sender, MouseEventArgs e)
+	{
+		Ray mouseRay = Camera.main.ScreenPointToRay(e.Position);
+		
+		RaycastHit hit;
+		if(Physics.Raycast(mouseRay,out hit))
+		{
+			hit.collider.transform.SendMessage("CustomMouseDown", SendMessageOptions.DontRequireReceiver);
+		}		
+	}
+}

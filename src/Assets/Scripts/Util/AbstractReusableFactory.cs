@@ -1,0 +1,7 @@
+/// <summary>
+/// Factory for IReusable.
+/// </summary>
+public abstract class AbstractReusableFactory
+{
+	public abstract IReusable Create(object parameter);
+}

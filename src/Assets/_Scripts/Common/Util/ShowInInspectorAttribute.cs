@@ -1,0 +1,6 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
+public sealed class ShowInInspectorAttribute : Attribute
+{
+}

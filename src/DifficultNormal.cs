@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class DifficultNormal : Game 
+{
+	public DifficultNormal()
+	{
+	}
+	
+	
+	public override float CoinDropPercentage()
+	{
+		return Constantes.CHANCE_DROP_COIN_NORMAL;
+	}
+	
+	public override float VelCoinDropStep()
+	{
+		return Constantes.ItemVars.SPEED_FALL_MAX;
+	}
+	public override int MaxLifes()
+	{
+		return Constantes.DEFAULT_AMOUNT_OF_LIVES_NORMAL;
+	}
+	
+}
