@@ -205,12 +205,12 @@ public class MainManager : MonoBehaviour {
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().SetText(statusText);
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().CreateButtonOk(action);
 	}
-	public void AddModalPopupWithCancel(Funcao action, string statusText, bool waitToShowButton) {
+	public void AddModalPopupWithCancel(Funcao action, string statusText, bool waitToShowButton = false) {
 		Layer newLayer = LayerManager.InsertLayer(LayerManager.Count, "ModalPopupWithButton", (GameObject)Resources.Load("Cameras/Camera-ModalPopup"), true);
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().SetText(statusText);
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().CreateButtonCancel(action, waitToShowButton);
 	}
-	public void AddModalPopupWithYesAndNo(Funcao actionCancel, Funcao actionOk, string statusText, bool waitToShowButton) {
+	public void AddModalPopupWithYesAndNo(Funcao actionCancel, Funcao actionOk, string statusText, bool waitToShowButton = false) {
 		Layer newLayer = LayerManager.InsertLayer(LayerManager.Count, "ModalPopupWithButton", (GameObject)Resources.Load("Cameras/Camera-ModalPopup"), true);
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().SetText(statusText);
 		newLayer.Camera.GetComponent<ModalPopupWithButton>().CreateButtonNo(actionCancel);

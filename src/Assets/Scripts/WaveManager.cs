@@ -61,7 +61,7 @@ public class WaveManager : MonoBehaviour {
 			int auxRandom = 0;
 			instanceToonCircle = null;
 			
-			if( Util.gameType == Enums.GameType.Classic )
+			if( Util.gameType == Enums.GameType.Normal )
 			{
 				switch( Level )
 				{

@@ -390,6 +390,7 @@ public class Enums {
 		OnFire,
 		InGame2,
 		Intro,
+		Unknown,
 		TOTAL
 	};
 
@@ -414,6 +415,11 @@ public class Enums {
 		During,
 		After,
 		TOTAL
+	};
+
+	public enum SimNao {
+		Nao,
+		Sim
 	};
 	
 	public enum SoundEffects {

@@ -27,7 +27,7 @@ public static class GCHelper {
 	}
 	
 	public static void Login(Action<bool> callback) {
-		callback.Invoke(false);
+		Social.localUser.Authenticate(callback);
 	}
 
 	#region Achievements

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Tuples;
 
 public class FacebookLeaderboardFacade : ILeaderboardFacade
 {	

@@ -1,5 +1,5 @@
 using System;
-using Tuples;
+using System.Linq;
 using UnityEngine;
 
 public class GameCenterLeaderboardFacade : ILeaderboardFacade

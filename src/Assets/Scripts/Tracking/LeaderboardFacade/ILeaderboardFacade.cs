@@ -1,4 +1,3 @@
-using Tuples;
 using UnityEngine;
 
 public interface ILeaderboardFacade

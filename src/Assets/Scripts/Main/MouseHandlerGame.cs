@@ -1,9 +1,17 @@
 using UnityEngine;
 
-public class _MouseHandlerGame : MonoBehaviour 
+public class MouseHandlerGame : MonoBehaviour 
 {
+	public static MouseHandlerGame Instance { get; private set; }
 	
-	public _MouseHandlerGame(){}
+	public Enums.WeaponType weaponType;
+	
+	public MouseHandlerGame(){}
+	
+	void Awake ()
+	{
+		Instance = this;
+	}
 	
 	// Use this for initialization
 	void Start () 

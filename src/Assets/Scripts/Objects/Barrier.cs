@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Barrier : MonoBehaviour
+{
+    public void MoveIn()
+    {
+    }
+}

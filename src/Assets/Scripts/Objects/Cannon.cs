@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Cannon : MonoBehaviour
+{
+    public void DisableTutorial()
+    {
+    }
+
+    public void EnableTutorial()
+    {
+    }
+}

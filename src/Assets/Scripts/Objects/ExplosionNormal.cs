@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ExplosionNormal : MonoBehaviour
+{
+    public void PlayAnim(bool big)
+    {
+    }
+}

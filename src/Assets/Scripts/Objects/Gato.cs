@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Gato : Veiculo
+{
+    public override void DestroyByTouch(bool Missil)
+    {
+    }
+
+    protected override void DestroyWhenReachTop()
+    {
+    }
+
+    public override void DestroyByPowerFrenzyCat()
+    {
+    }
+}

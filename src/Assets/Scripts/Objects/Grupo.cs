@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Grupo : MonoBehaviour
+{
+    public void veiculo_PassouDaLinha()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GrupoTutorial : Grupo
+{
+    public void DecTrigger()
+    {
+    }
+
+    public void StartChildren()
+    {
+    }
+}

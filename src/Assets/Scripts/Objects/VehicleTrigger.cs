@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class VehicleTrigger : MonoBehaviour
+{
+    public void Disable()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public interface IYieldInstruction
+{
+	bool IsFinished { get; }
+}

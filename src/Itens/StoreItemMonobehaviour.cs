@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StoreItemMonobehaviour : MonoBehaviour
+{
+	public void UpdateItem()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StoreItemRemaining : MonoBehaviour
+{
+	public void UpdateAmount()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonAtomic : MonoBehaviour
+{
+	public void ActivateButton()
+	{
+	}
+}

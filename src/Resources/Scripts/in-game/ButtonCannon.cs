@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonCannon : MonoBehaviour
+{
+	public void ActivateButton()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TextCountdown : MonoBehaviour
+{
+	public void Initialize()
+	{
+	}
+
+	public void StopCoroutine()
+	{
+	}
+}

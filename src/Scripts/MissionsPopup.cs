@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MissionsPopup : MonoBehaviour
+{
+    public void ChangeTextDescription(string description)
+    {
+    }
+}

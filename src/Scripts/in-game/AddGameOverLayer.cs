@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AddGameOverLayer : MonoBehaviour
+{
+	public int AmountOfItemPlayerCanBuy()
+	{
+		return 0;
+	}
+}

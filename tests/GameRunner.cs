@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game from the host as a phone would, on a fresh save file.
+public static class GameRunner
+{
+	public static void Start()
+	{
+		Engine.Reset();
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "zombieslayer-test-" + Guid.NewGuid() + ".prefs");
+		foreach (Type loop in new[] { typeof(IddictionReadyLoop), typeof(ChartboostCachingLoop), typeof(CodeanimManager) })
+			loop.TypeInitializer.Invoke(null, null);
+		Program.Start();
+		Engine.Run(3f);
+	}
+
+	public static void Press(Enums.ButtonType button)
+	{
+		Program.Command("press", button.ToString());
+	}
+}
