@@ -13,7 +13,7 @@ public static class GameRunner
 		Engine.Reset();
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "zombieslayer-test-" + Guid.NewGuid() + ".prefs");
 		foreach (Type loop in new[] { typeof(IddictionReadyLoop), typeof(ChartboostCachingLoop), typeof(CodeanimManager) })
-			loop.TypeInitializer.Invoke(null, null);
+			loop.GetProperty("Instance").SetValue(null, new GameObject(loop.Name).AddComponent(loop));
 		Program.Start();
 		Engine.Run(3f);
 	}

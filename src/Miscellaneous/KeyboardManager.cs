@@ -9,6 +9,7 @@ public class KeyboardManager : MonoBehaviour
 	{	
 		Debug.Log("Android");
 		MainManager.Instance.RemoveTopLayer();
+		key = TouchScreenKeyboard.Open(string.Empty);
 	}
 	
 	void Update()

@@ -242,6 +242,9 @@ public class MissionManager : MonoBehaviour {
     public void UpdateFacebookMission() {
         int index = MISSIONS.FindIndex(id => id.MissionID == Enums.Missions.LoginFacebook);
 
+        if ((index / 3 != StorageManager.Instance.GetMissionsLevel()) || (missionsStatus[index] >= MISSIONS[index].Total)) {
+            return;
+        }
         missionsStatus[index] = 1;
 
         //if just complete

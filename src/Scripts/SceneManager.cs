@@ -28,6 +28,8 @@ public class SceneManager : MonoBehaviour {
 		if (Application.loadedLevelName == Enums.Scene.MainMenu.ToString()) {
 			MainManager.Instance.AddMainMenu();
 			MusicPlayer.Instance.PlayMusic(Enums.Musics.MainMenu, true);
+		} else if (Application.loadedLevelName == Enums.Scene.Game.ToString()) {
+			MainManager.Instance.AddLayer(Enums.Layer.GameGUI);
 		}
 	}
 }

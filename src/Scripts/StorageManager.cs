@@ -34,7 +34,9 @@ public class StorageManager : MonoBehaviour {
 	public int GetAmountSecondChance() { return PlayerPrefs.GetInt(Enums.StorageKey.SecondChance.ToString(), 0); }
 	public void SetAmountSecondChance(int value) { PlayerPrefs.SetInt(Enums.StorageKey.SecondChance.ToString(), value); }
 	public int GetAmountSlowCoins() { return PlayerPrefs.GetInt(Enums.StorageKey.SlowCoins.ToString(), 0); }
+	public void SetAmountSlowCoins(int value) { PlayerPrefs.SetInt(Enums.StorageKey.SlowCoins.ToString(), value); }
 	public int GetAmountOfPlays() { return PlayerPrefs.GetInt(Enums.StorageKey.AmountOfPlays.ToString(), 0); }
+	public void SetAmountOfPlays(int value) { PlayerPrefs.SetInt(Enums.StorageKey.AmountOfPlays.ToString(), value); }
 	public int GetCoinTypeState() { return PlayerPrefs.GetInt(Enums.StorageKey.CoinType.ToString(), 0); }
 	public void SetCoinTypeState(int value) { PlayerPrefs.SetInt(Enums.StorageKey.CoinType.ToString(), value); }
 	public int GetExtraHeartState() { return PlayerPrefs.GetInt(Enums.StorageKey.ExtraHeart.ToString(), 0); }

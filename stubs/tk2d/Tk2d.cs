@@ -8,7 +8,7 @@ public class tk2dBaseSprite : MonoBehaviour
 
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
-	public int spriteId;
+	public int spriteId = -1;
 
 	public int GetSpriteIdByName(string name)
 	{

@@ -454,7 +454,22 @@ public partial class ButtonManager : MonoBehaviour
 
     private void Store_RestorePurchases()
     {
-        
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
+        MainManager.Instance.AddModalPopUp(Strings.MESSAGE_RESTORE_PURCHASES);
+
+        AppStore.RestorePurchases(delegate(string[] products)
+        {
+            MainManager.Instance.RemoveTopLayer();
+            if (Array.IndexOf(products, Strings.ItensName.HARDCORE_MODE) >= 0)
+            {
+                StorageManager.Instance.SetHardcoreModeState(1);
+                MainManager.Instance.AddModalPopupWithYes(MainManager.Instance.RemoveTopLayer, Strings.PurchaseEvents.TEXT_SUCCESS);
+            }
+            else
+            {
+                MainManager.Instance.AddModalPopupWithYes(MainManager.Instance.RemoveTopLayer, Strings.PurchaseEvents.TEXT_FAILED);
+            }
+        });
     }
 
     private void InGame_CannonTutorial()
@@ -635,6 +650,11 @@ public partial class ButtonManager : MonoBehaviour
         cannon.transform.position = new Vector3(0.0f, 1.22f, 4.0f);
 
         StorageManager.Instance.SetTutorialCannonState(0);
+        StorageManager.Instance.SetAmountCannon(StorageManager.Instance.GetAmountCannon() - 1);
+        foreach (ButtonCannon buttonCannon in FindSceneObjectsOfType(typeof(ButtonCannon)))
+        {
+            buttonCannon.ActivateButton();
+        }
     }
       
     private void InGame_Atomic()
@@ -681,6 +701,13 @@ public partial class ButtonManager : MonoBehaviour
         }
 
         StorageManager.Instance.SetTutorialDynamiteState(0);
+        StorageManager.Instance.SetAmountAtomic(StorageManager.Instance.GetAmountAtomic() - 1);
+        MissionManager.Instance.UpdateMission(Enums.Missions.Use3Dynamite);
+        MissionManager.Instance.UpdateMission(Enums.Missions.Use10Dynamites);
+        foreach (ButtonAtomic buttonAtomic in FindSceneObjectsOfType(typeof(ButtonAtomic)))
+        {
+            buttonAtomic.ActivateButton();
+        }
     }
 
     private void Score_Back()
@@ -814,18 +841,63 @@ public partial class ButtonManager : MonoBehaviour
 
     private void Store_ItemPackCoin1()
     {
+        BuyCoinPack(Strings.ItensName.COINPACK_1, Constantes.CoinGivenInCoinPack.COINS_IN_COINPACK1, Enums.FlurryStrings.ClickStoreCoinPack1, Enums.FlurryStrings.BuyCoinPack1);
     }
 
     private void Store_ItemPackCoin2()
     {
+        BuyCoinPack(Strings.ItensName.COINPACK_2, Constantes.CoinGivenInCoinPack.COINS_IN_COINPACK2, Enums.FlurryStrings.ClickStoreCoinPack2, Enums.FlurryStrings.BuyCoinPack2);
     }
 
     private void Store_ItemPackCoin3()
     {
+        BuyCoinPack(Strings.ItensName.COINPACK_3, Constantes.CoinGivenInCoinPack.COINS_IN_COINPACK3, Enums.FlurryStrings.ClickStoreCoinPack3, Enums.FlurryStrings.BuyCoinPack3);
     }
 
     private void Store_ItemPackCoin4()
     {
+        BuyCoinPack(Strings.ItensName.COINPACK_4, Constantes.CoinGivenInCoinPack.COINS_IN_COINPACK4, Enums.FlurryStrings.ClickStoreCoinPack4, Enums.FlurryStrings.BuyCoinPack4);
+    }
+
+    private void BuyCoinPack(string productId, int coins, Enums.FlurryStrings clickEvent, Enums.FlurryStrings buyEvent)
+    {
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
+        VelderixFlurryManager.Instance.FlurryEvent(clickEvent);
+        MainManager.Instance.RemoveTopLayer();
+        MainManager.Instance.AddModalPopUp(Strings.PurchaseEvents.TEXT_PURCHASING_ITEM);
+
+        AppStore.RequestProduct(productId, delegate(bool paid, string answer)
+        {
+            MainManager.Instance.RemoveTopLayer();
+            if (paid)
+            {
+                VelderixFlurryManager.Instance.FlurryEvent(buyEvent);
+                if (VelderixFlurryManager.Instance.ArmoredGuyCoinShopCurrenState == VelderixFlurryManager.ArmoredGuyCoinShopState.ClickedShopArmoredGuy)
+                {
+                    VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.TouchedShopArmoredGuyAndBoughtPack);
+                }
+                else if (VelderixFlurryManager.Instance.ArmoredGuyCoinShopCurrenState == VelderixFlurryManager.ArmoredGuyCoinShopState.ClickedGameOverArmoredGuy)
+                {
+                    VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.TouchedGameOverArmoredGuyAndBoughtPack);
+                }
+                CurrencyManager.Instance.AddCoins(coins);
+
+                if (!StorageManager.Instance.CachedArmoredGuyUnlocked)
+                {
+                    StorageManager.Instance.SetArmoredGuyUnlocked(true);
+                    StorageManager.Instance.SetArmoredGuyActive(true);
+                    MainManager.Instance.AddModalPopupWithYes(CoinPackOk, Strings.UNLOCKED_ARMORED_GUY_MSG);
+                }
+                else
+                {
+                    MainManager.Instance.AddModalPopupWithYes(CoinPackOk, Strings.PurchaseEvents.TEXT_PURCHASE_SUCESSFULL);
+                }
+            }
+            else
+            {
+                MainManager.Instance.AddModalPopupWithCancel(CoinPackOkMenu, Strings.PurchaseEvents.TEXT_PURCHASE_FAILED);
+            }
+        });
     }
 
     private void Store_ItemFreeCoins()
@@ -1277,7 +1349,25 @@ public partial class ButtonManager : MonoBehaviour
 
     private void HardcoreMode_Buy()
     {
-        
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
+        VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuyHardcoreMode);
+        MainManager.Instance.AddModalPopUp(Strings.PurchaseEvents.TEXT_PURCHASING_ITEM);
+
+        AppStore.RequestProduct(Strings.ItensName.HARDCORE_MODE, delegate(bool paid, string answer)
+        {
+            MainManager.Instance.RemoveTopLayer();
+            if (paid)
+            {
+                VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.ReallyBuyHardcoreMode);
+                StorageManager.Instance.SetHardcoreModeState(1);
+                MainManager.Instance.AddLayer(Enums.Layer.MainMenu);
+                MainManager.Instance.AddModalPopupWithYes(MainManager.Instance.RemoveTopLayer, Strings.PurchaseEvents.TEXT_PURCHASE_SUCESSFULL);
+            }
+            else
+            {
+                MainManager.Instance.AddModalPopupWithCancel(CancelPurchase, Strings.PurchaseEvents.TEXT_PURCHASE_FAILED);
+            }
+        });
     }
 
     private void Settings_ResetTutorial()
@@ -1527,6 +1617,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void LogOnFacebook()
     {
+        MainManager.Instance.RemoveTopLayer();
         FBHelper.Login(gameObject, delegate(bool success)
                                 {
                                     if (success)
@@ -1776,6 +1867,11 @@ public partial class ButtonManager : MonoBehaviour
         {
             storeItemMonobehaviour.UpdateItem();
         }
+        foreach (IconCoinValueChanger iconCoinValueChanger in FindObjectsOfType(typeof(IconCoinValueChanger)))
+        {
+            iconCoinValueChanger.UpdateIcon();
+        }
+        UpdateAmountItemInGUI();
     }
 
     public void UpdateAmountItemInGUI()

@@ -16,5 +16,14 @@ public class TutorialManager : MonoBehaviour {
 	}
 	
 	public void ShowMessageBox(string message) {
+		SceneProperties.Instance.IsPaused = true;
+		MainManager.Instance.AddLayer(Enums.Layer.MessageBox);
+		
+		GameObject textMessage = (GameObject)Instantiate(Resources.Load(Strings.ObjectNames.TEXT_MESSAGE_TUTORIAL));
+		textMessage.transform.parent = LayerManager.GetLastLayer().Camera.transform;
+		textMessage.transform.localPosition = new Vector3(0f, 0.3f, -0.1f);
+		tk2dTextMesh textMesh = textMessage.GetComponent<tk2dTextMesh>();
+		textMesh.text = message;
+		textMesh.Commit();
 	}
 }

@@ -80,9 +80,9 @@ public class CodeanimManager : MonoBehaviour
 
         public bool Update(float deltaTime)
         {
+			mElapsedTime += deltaTime;
             Lerp(mCurrentFromValue, mCurrentToValue, mElapsedTime / mCurrentTargetTime);
 
-			mElapsedTime += deltaTime;
 			if(mElapsedTime >= mCurrentTargetTime)
 			{
                 mCurrentIndex++;

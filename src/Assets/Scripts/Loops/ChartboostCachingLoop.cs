@@ -25,6 +25,12 @@ public class ChartboostCachingLoop : MonoBehaviour
 		Chartboost.didFailToLoadMoreAppsEvent += DidFailToLoadMoreApps;
 	}
 
+	void OnDestroy()
+	{
+		Chartboost.didFailToLoadInterstitialEvent -= DidFailToLoadInterstitial;
+		Chartboost.didFailToLoadMoreAppsEvent -= DidFailToLoadMoreApps;
+	}
+
 	void Update()
 	{
 		mElapsedCache += Time.deltaTime;

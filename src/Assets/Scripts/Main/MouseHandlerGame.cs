@@ -18,6 +18,10 @@ public class MouseHandlerGame : MonoBehaviour
 	{
 		MouseHandler mouseHandler = MouseHandler.GetInstance();
 		mouseHandler.MouseDown += new MouseEventHandler(handler_MouseDown);
+		mouseHandler.MouseDrag += new MouseEventHandler(handler_MouseDrag);
+		
+		if (StorageManager.Instance.GetWeaponSwordState() > 0)
+			weaponType = Enums.WeaponType.Sword;
 	}
 	
 	private void handler_MouseDown(object sender, MouseEventArgs e)
@@ -29,5 +33,16 @@ public class MouseHandlerGame : MonoBehaviour
 		{
 			hit.collider.transform.SendMessage("CustomMouseDown", SendMessageOptions.DontRequireReceiver);
 		}		
+	}
+	
+	private void handler_MouseDrag(object sender, MouseEventArgs e)
+	{
+		Ray mouseRay = Camera.main.ScreenPointToRay(e.Position);
+		
+		RaycastHit hit;
+		if(Physics.Raycast(mouseRay,out hit))
+		{
+			hit.collider.transform.SendMessage("CustomMouseDrag", SendMessageOptions.DontRequireReceiver);
+		}
 	}
 }

@@ -3,10 +3,15 @@ using UnityEngine;
 public abstract class Item : MonoBehaviour
 {
     public Enums.VeiculoStateType state = Enums.VeiculoStateType.Subindo;
-    protected float SpeedActual;
+    protected float SpeedActual = 0.5f;
 
     public virtual void Update()
     {
+    }
+
+    void CustomMouseDown()
+    {
+        Toque();
     }
 
     protected virtual void Toque()

@@ -15,6 +15,11 @@ public abstract class Veiculo : MonoBehaviour
     protected bool alreadyCrossLine = false;
     protected float Dificuldade { get; private set; }
 
+    void Awake()
+    {
+        myTransform = transform;
+    }
+
     /// <summary>
     /// Classes filhas devem executar esse método ao final do Start
     /// </summary>

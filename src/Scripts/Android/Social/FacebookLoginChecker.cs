@@ -33,9 +33,17 @@ public class FacebookLoginChecker : MonoBehaviour {
 	
 
 	private void Start(){
+		AsyncManager.Execute(this, Check);
 	}
 	
 	private IEnumerator Check() {
-		yield return null;
+		while(true) {
+			Online = Application.internetReachability != NetworkReachability.NotReachable;
+			if(Online && !Logged && FacebookLeaderboardFacade.Instance.UserProfile != null) {
+				yield return FacebookLeaderboardFacade.Instance.Login();
+			}
+			Logged = FacebookLeaderboardFacade.Instance.UserProfile != null;
+			yield return new WaitForSeconds(TIME_TO_WAIT);
+		}
 	}
 }

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.Impl;
 
@@ -9,6 +10,7 @@ public static class GCHelper {
 	#region Constantes
 	public const string ACHIEVEMENT_PREFIX = "zombieslayer_achievement";
 	private const string ACHIEVEMENT_FORMAT = "{0}-{1}";
+	private const string LEADERBOARD_ID = "zombieslayer_leaderboard";
 	#endregion
 	
 	#region Campos
@@ -16,6 +18,8 @@ public static class GCHelper {
 	
 	#region Construtores
 	static GCHelper(){
+		GameCenterLeaderboardFacade.Instance.Leaderboard = LEADERBOARD_ID;
+		FacebookLoginChecker.ConnectivityChanged += HandleFacebookLoginCheckerConnectivityChanged;
 	}
 	#endregion
 	
@@ -24,38 +28,80 @@ public static class GCHelper {
 	private static void HandleFacebookLoginCheckerConnectivityChanged(
 		object sender, System.EventArgs e
 	) {
+		if(FacebookLoginChecker.Online && Social.localUser.authenticated) {
+			LoadAchievements(achievements => {
+				foreach(IAchievement achievement in achievements) {
+					ReportProgress(achievement.id, achievement.percentCompleted);
+				}
+			});
+		}
 	}
 	
 	public static void Login(Action<bool> callback) {
-		Social.localUser.Authenticate(callback);
+		Social.localUser.Authenticate(success => {
+			HandleFacebookLoginCheckerConnectivityChanged(null, EventArgs.Empty);
+			callback(success);
+		});
 	}
 
 	#region Achievements
 	private static IEnumerable<IAchievement> GetStartedAchievements() {
-		yield return null;
+		for(int index = 0; index < TrackingSystem.ACHIEVEMENTS.Length; index++) {
+			string id = string.Format(ACHIEVEMENT_FORMAT, ACHIEVEMENT_PREFIX, index);
+			if(PlayerPrefs.HasKey(id)) {
+				yield return new Achievement(id, PlayerPrefs.GetFloat(id));
+			}
+		}
 	}
 	
 	public static void LoadAchievements(Action<IAchievement[]> callback) {
-		callback.Invoke(null);
+		Social.LoadAchievements(achievements => callback.Invoke(Merge(achievements, GetStartedAchievements().ToArray())));
 	}
 
 	private static IAchievement[] Merge(IAchievement[] left, IAchievement[] right) {
-		return null;
+		List<IAchievement> merged = new List<IAchievement>(left);
+		foreach(IAchievement achievement in right) {
+			IAchievement kept = merged.Find(item => item.id == achievement.id);
+			if(kept == null) {
+				merged.Add(achievement);
+			}
+			else {
+				kept.percentCompleted = Math.Max(kept.percentCompleted, achievement.percentCompleted);
+			}
+		}
+		return merged.ToArray();
 	}
 
 	public static void ReportProgress(int index, double progress) {
+		if(FacebookLoginChecker.Online && Social.localUser.authenticated) {
+			ReportProgress(string.Format(ACHIEVEMENT_FORMAT, ACHIEVEMENT_PREFIX, index), progress);
+		}
+		else {
+			SaveInPlayerPrefs(index, progress);
+		}
 	}
 
 	private static void ReportProgress(string id, double progress) {
+		Social.ReportProgress(id, progress, success => {
+			if(success) {
+				PlayerPrefs.DeleteKey(id);
+			}
+			else {
+				SaveInPlayerPrefs(id, progress);
+			}
+		});
 	}
 
 	private static void SaveInPlayerPrefs(int index, double progress) {
+		SaveInPlayerPrefs(string.Format(ACHIEVEMENT_FORMAT, ACHIEVEMENT_PREFIX, index), progress);
 	}
 
 	private static void SaveInPlayerPrefs(string id, double progress) {
+		PlayerPrefs.SetFloat(id, (float)progress);
 	}
 
 	public static void ShowAchievements() {
+		Social.ShowAchievementsUI();
 	}
 
 	#endregion

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class FacebookLeaderboardFacade : ILeaderboardFacade
@@ -48,7 +49,29 @@ public class FacebookLeaderboardFacade : ILeaderboardFacade
 	public RequestResponse Login(bool force, params Permission[] permissions)
 	{
 		Util.AssertTrue(permissions != null, "'permissions' must be non-null");
-		return null;
+		
+		Permission permission = 0;
+		foreach (Permission item in permissions) {
+			permission |= item;
+		}
+		
+		RequestResponse response = new RequestResponse();
+		FacebookFacade.Instance.Login(permission, new FacebookAsyncHandler((error, result) => {
+			if (error != null || FacebookFacade.GetError(result) != null) {
+				response.ResultCallback("at Login: " + (error ?? FacebookFacade.GetError(result)), null);
+				return;
+			}
+			FacebookFacade.Instance.Api("me", new FacebookAsyncHandler((meerror, meresult) => {
+				if (meerror != null) {
+					response.ResultCallback("at Api(me): " + meerror, null);
+					return;
+				}
+				UserProfile = new FacebookProfile(((Hashtable)meresult)["id"].ToString(), ((Hashtable)meresult)["name"].ToString());
+				SaveToPlayerPrefs(UserProfile);
+				response.ResultCallback(null, result);
+			}));
+		}));
+		return response;
 	}
 	
 	public RequestResponse Login()
@@ -96,6 +119,8 @@ public class FacebookLeaderboardFacade : ILeaderboardFacade
 					response.ResultCallback(null, fqlresult);
 				}
 			}));
+		} else {
+			FacebookFacade.Instance.Api("me/friends", new FacebookAsyncHandler(response.ResultCallback));
 		}
 		
 		return response;
@@ -103,7 +128,9 @@ public class FacebookLeaderboardFacade : ILeaderboardFacade
 	
 	public RequestResponse GetGraphPath(string path)
 	{
-		return null;
+		RequestResponse response = new RequestResponse();
+		FacebookFacade.Instance.Api(path, new FacebookAsyncHandler(response.ResultCallback));
+		return response;
 	}
 	
 	public RequestResponse GetProfilePicture(string uid)

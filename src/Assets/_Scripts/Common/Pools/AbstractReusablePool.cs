@@ -28,6 +28,7 @@ public abstract class AbstractReusablePool
         {
             if (reusable.Available == true && IsMatch(reusable, filter))
             {
+                reusable.Available = false;
                 return reusable;
             }
         }

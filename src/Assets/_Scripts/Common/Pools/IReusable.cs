@@ -2,7 +2,7 @@ using System;
 
 public interface IReusable
 {
-    bool Available { get; }
+    bool Available { get; set; }
 
     void Destroy();
 

@@ -38,7 +38,7 @@ public class GenericReusable<T> : IReusable, IDisposable
             return mAvailable;
         }
 
-        private set
+        set
         {
             mAvailable = value;
         }

@@ -47,7 +47,7 @@ public class ReusablePrefab : IReusable, IDisposable
             return mAvailable;
         }
 
-        private set
+        set
         {
             mAvailable = value;
         }
