@@ -108,13 +108,9 @@ public static class Program
 			Describe(s, layer.Camera.transform, layer.Camera.transform.position, 1);
 		}
 		Camera main = Camera.main;
-		foreach (GameObject root in Engine.Roots.Where(r => r.activeInHierarchy && !layerObjects.Contains(r) && Shown(r.transform)))
-		{
-			s.AppendLine("world");
-			foreach (GameObject go in Engine.Roots.Where(r => r.activeInHierarchy && !layerObjects.Contains(r) && Shown(r.transform)))
-				Describe(s, go.transform, Vector3.zero, 1, main);
-			break;
-		}
+		GameObject[] world = Engine.Roots.Where(r => r.activeInHierarchy && !layerObjects.Contains(r) && Shown(r.transform)).ToArray();
+		if (world.Length > 0) s.AppendLine("world");
+		foreach (GameObject go in world) Describe(s, go.transform, Vector3.zero, 1, main);
 		foreach (AudioSource music in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(m => m.isPlaying && m.loop))
 			s.AppendLine("music " + music.name);
 		if (GUI.Drawn.Count > 0) s.AppendLine("gui " + string.Join(" ", GUI.Drawn));
@@ -130,10 +126,11 @@ public static class Program
 
 	static void Describe(StringBuilder s, Transform t, Vector3 origin, int depth, Camera camera = null)
 	{
-		foreach (Transform child in t)
+		foreach (Transform child in camera != null && depth == 1 ? new[] { t } : t.Cast<Transform>())
 		{
 			if (!child.gameObject.activeInHierarchy || !Shown(child)) continue;
 			Vector3 p = child.position - origin;
+			if (p.z <= -50f) continue;
 			s.Append(new string(' ', depth * 2)).Append(child.name).Append(" at ").Append(p.x.ToString("0.00", CultureInfo.InvariantCulture))
 				.Append(",").Append(p.y.ToString("0.00", CultureInfo.InvariantCulture));
 			if (camera != null)

@@ -12,6 +12,21 @@ public static class GameRunner
 	{
 		Engine.Reset();
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "zombieslayer-test-" + Guid.NewGuid() + ".prefs");
+		Boot();
+	}
+
+	// Quits and starts the game again on the same save file.
+	public static void Restart()
+	{
+		string file = PlayerPrefs.FilePath;
+		Engine.Quit();
+		Engine.Reset();
+		PlayerPrefs.FilePath = file;
+		Boot();
+	}
+
+	static void Boot()
+	{
 		foreach (Type loop in new[] { typeof(IddictionReadyLoop), typeof(ChartboostCachingLoop), typeof(CodeanimManager) })
 			loop.GetProperty("Instance").SetValue(null, new GameObject(loop.Name).AddComponent(loop));
 		Program.Start();

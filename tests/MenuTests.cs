@@ -20,15 +20,6 @@ public class MenuTests
 		foreach (Enums.ButtonType button in buttons) GameRunner.Press(button);
 	}
 
-	static void Restart(string file)
-	{
-		Engine.Quit();
-		Engine.Reset();
-		PlayerPrefs.FilePath = file;
-		Program.Start();
-		Engine.Run(3f);
-	}
-
 	[Fact]
 	public void BackButtonsSwapTheTopLayerByTheLoadedScene()
 	{
@@ -112,7 +103,7 @@ public class MenuTests
 		Press(Enums.ButtonType.Settings_Credits);
 		Assert.False(SoundPlayer.Instance.Click.isPlaying);
 
-		Restart(PlayerPrefs.FilePath);
+		GameRunner.Restart();
 		Assert.False(MusicPlayer.Instance.MainMenu.isPlaying);
 		Press(Enums.ButtonType.MainMenu_Settings, Enums.ButtonType.Settings_Music, Enums.ButtonType.Settings_Sound);
 		Assert.True(MusicPlayer.Instance.MainMenu.isPlaying);

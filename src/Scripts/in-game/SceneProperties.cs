@@ -17,6 +17,7 @@ public class SceneProperties : MonoBehaviour {
 	private const int KILLS_PER_COMBO = 5;
 	private const int MAX_COMBO = 8;
 	private const float TIME_COIN_TEXT = 1.0f;
+	private const float TIME_ON_FIRE = 10.0f;
 	private static readonly int[] POINTS_COIN_VALUE = new int[] { 30000, 60000, 125000 };
 	private static readonly int[] COIN_VALUE = new int[] { 1, 2, 3, 4, 20, 30 };
 	private static readonly Enums.SoundEffects[] COMBO_SOUNDS = new Enums.SoundEffects[] {
@@ -181,18 +182,21 @@ public class SceneProperties : MonoBehaviour {
 		if (Combo > combo) {
 			SoundPlayer.Instance.PlaySound((Util.gameType == Enums.GameType.Hardcore ? COMBO_SOUNDS_HC : COMBO_SOUNDS)[Combo - 1]);
 			if (Combo == MAX_COMBO) {
-				OnFire = true;
-				MusicPlayer.Instance.PlayMusic(Enums.Musics.OnFire, true);
+				StartCoroutine(Fire());
 			}
 		} else if (!streak && combo > 0) {
 			SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Miss);
-			if (OnFire) {
-				OnFire = false;
-				MusicPlayer.Instance.PlayMusic(InGameMusic, true);
-			}
 		}
 		textCombo.text = Combo > 0 ? "x" + (Combo + 1) : "";
 		textCombo.Commit();
+	}
+	
+	private IEnumerator Fire() {
+		OnFire = true;
+		MusicPlayer.Instance.PlayMusic(Enums.Musics.OnFire, true);
+		yield return new WaitForSeconds(TIME_ON_FIRE);
+		OnFire = false;
+		MusicPlayer.Instance.PlayMusic(InGameMusic, true);
 	}
 	
 	public void WaitCoinTextDisappear() {
