@@ -70,6 +70,7 @@ public class MatchTests
 		Assert.True(Match.IsGameOvering);
 		Assert.Equal(70, Util.Points);
 		Assert.Equal(1, StorageManager.Instance.GetAmountOfPlays());
+		Program.Command("type", "ZED");
 		Engine.Run(1f);
 		Assert.Equal("GameOver", Application.loadedLevelName);
 	}

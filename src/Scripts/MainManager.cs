@@ -102,6 +102,10 @@ public class MainManager : MonoBehaviour {
 				LayerManager.InsertLayer(LayerManager.Count, "CameraHardcoreMode", (GameObject)Resources.Load("Cameras/Camera-HardcoreMode"), true);
 				break;
 				
+			case Enums.Layer.SecondChance:
+				LayerManager.InsertLayer(LayerManager.Count, "CameraSecondChance", (GameObject)Resources.Load("Cameras/Camera-SecondChance"), true);
+				break;
+				
 			case Enums.Layer.NewHighScore:
 				RemoveTopLayer();
 				LayerManager.InsertLayer(LayerManager.Count, "CameraNewHighScore", (GameObject)Resources.Load("Cameras/Camera-NewHighscore"), true);

@@ -1274,7 +1274,7 @@ public partial class ButtonManager : MonoBehaviour
     private void SecondChance_Quit()
     {
         SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
-        SceneManager.Instance.GoToScene(Enums.Scene.GameOver);
+        StartCoroutine(SceneProperties.Instance.GoToGameOverScene());
     }
 
     private void Score_ThisWeek()
@@ -1917,6 +1917,7 @@ public partial class ButtonManager : MonoBehaviour
 
         if (CurrencyManager.Instance.DecCoins(Constantes.StorePrices.PRICE_SECOND_CHANCE))
         {
+            MainManager.Instance.AddModalPopupWithYes(SecondChance100ButtonOk, Strings.AfterPurchased.AFTER_SECOND_CHANCE_100);
         }
         else
         {

@@ -18,6 +18,7 @@ public class SceneProperties : MonoBehaviour {
 	private const int MAX_COMBO = 8;
 	private const float TIME_COIN_TEXT = 1.0f;
 	private const float TIME_ON_FIRE = 10.0f;
+	private const float TIME_SECOND_CHANCE = 2.0f;
 	private static readonly int[] POINTS_COIN_VALUE = new int[] { 30000, 60000, 125000 };
 	private static readonly int[] COIN_VALUE = new int[] { 1, 2, 3, 4, 20, 30 };
 	private static readonly Enums.SoundEffects[] COMBO_SOUNDS = new Enums.SoundEffects[] {
@@ -44,6 +45,7 @@ public class SceneProperties : MonoBehaviour {
 	private tk2dTextMesh textCoins;
 	private tk2dTextMesh textCombo;
 	private tk2dSprite[] lifeIcons;
+	private Enums.SurvivalType survival;
 	#endregion
 	
 	#region Propriedades
@@ -143,13 +145,39 @@ public class SceneProperties : MonoBehaviour {
 		IsGameOvering = true;
 		Util.Points = amountOfPoints;
 		Util.Coins = AmountOfCoins;
-		StorageManager.Instance.SetAmountOfPlays(StorageManager.Instance.GetAmountOfPlays() + 1);
+		StorageManager storage = StorageManager.Instance;
+		if (survival == Enums.SurvivalType.Disabled && storage.GetSurvivalState() == 1) {
+			survival = Enums.SurvivalType.Duplicate;
+			IsGameOvering = false;
+			FindSceneObjectsOfType(typeof(Vida)).Cast<Vida>().ToList().ForEach(vida => vida.DestroyBySurvivalMode());
+			ChangeLife(1);
+		} else if (!spentSecondChance && storage.GetAmountSecondChance() > 0) {
+			storage.SetAmountSecondChance(storage.GetAmountSecondChance() - 1);
+			IsGameOvering = false;
+			SecondChanceStart();
+		} else if (CurrencyManager.Instance.GetAmountCoins() >= Constantes.StorePrices.PRICE_SECOND_CHANCE) {
+			IsPaused = true;
+			MainManager.Instance.AddLayer(Enums.Layer.SecondChance);
+		} else {
+			StartCoroutine(GoToGameOverScene());
+		}
+	}
+	
+	public IEnumerator GoToGameOverScene() {
+		StorageManager storage = StorageManager.Instance;
+		IsPaused = true;
+		storage.SetAmountOfPlays(storage.GetAmountOfPlays() + 1);
+		if (amountOfPoints > storage.GetRankingPoints(storage.MaxPositionRanking - 1)) {
+			Layer keyboard = LayerManager.InsertLayer(LayerManager.Count - 1, "CameraKeyboard", (GameObject)Resources.Load("Cameras/Camera-Keyboard"), true);
+			while (keyboard.Camera != null)
+				yield return null;
+		}
 		SceneManager.Instance.GoToScene(Enums.Scene.GameOver);
 	}
 	
 	public void AddAmountOfPoints(Vector3 position) {
 		OnStreakChanger(true, position);
-		amountOfPoints += POINTS_PER_KILL * (Combo + 1);
+		amountOfPoints += POINTS_PER_KILL * (Combo + 1) * (survival == Enums.SurvivalType.Duplicate ? 2 : 1);
 		textPoints.text = amountOfPoints.ToString();
 		textPoints.Commit();
 		
@@ -213,6 +241,19 @@ public class SceneProperties : MonoBehaviour {
 	}
 	
 	public void SecondChanceStart() {
+		spentSecondChance = true;
+		startingSecondChance = true;
+		IsPaused = false;
+		FindSceneObjectsOfType(typeof(Veiculo)).Cast<Veiculo>().ToList().ForEach(veiculo => veiculo.SendMessage("DestroyBySecondChance"));
+		ChangeLife(Game.MaxLifes());
+		StartCoroutine(SecondChanceWait());
+	}
+	
+	private IEnumerator SecondChanceWait() {
+		yield return new WaitForSeconds(TIME_SECOND_CHANCE);
+		startingSecondChance = false;
+		if (!WaveManager.Instance.waitingEndWave)
+			SpawnManager.Instance.SpawnNewGroup(OnFire);
 	}
 	#endregion
 }
