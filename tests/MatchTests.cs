@@ -45,6 +45,7 @@ public class MatchTests
 		Assert.Equal(10, Match.amountOfPoints);
 		Assert.Equal("10", GameObject.Find("TextPoints").GetComponent<tk2dTextMesh>().shownText);
 		Assert.Equal(1, MissionManager.Instance.missionsStatus[(int)Enums.Missions.Kill50Zombies]);
+		Assert.Equal(1, PlayerPrefs.GetInt("TrackingSystem::Kill-" + Strings.ObjectNames.CAT_CLONE));
 	}
 
 	[Fact]

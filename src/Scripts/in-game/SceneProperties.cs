@@ -80,7 +80,7 @@ public class SceneProperties : MonoBehaviour {
 	}
 	
 	private Enums.Musics InGameMusic {
-		get { return Util.gameType == Enums.GameType.Hardcore ? Enums.Musics.HardcoreMode : Enums.Musics.InGame; }
+		get { return Util.gameType == Enums.GameType.Hardcore ? Enums.Musics.HardcoreMode : Enums.Musics.InGame2; }
 	}
 	#endregion
 	

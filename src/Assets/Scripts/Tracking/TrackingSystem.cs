@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class TrackingSystem
 {
-	public static readonly string[] ACHIEVEMENTS = new string[] { "Kill-Cat", "Kill-10k-Cat", "Kill-ZigZag", "Kill-Missile", "Firework-Cat", "UseAtomic", "UpgradeGoldenCat", "UpgradeSuperMouse", "UpgradeCatFrenzy", "UpgradeAllPowers" };
+	public static readonly string[] ACHIEVEMENTS = new string[] { "Kill-" + Strings.ObjectNames.CAT_CLONE, "Kill-10k-" + Strings.ObjectNames.CAT_CLONE, "Kill-" + Strings.ObjectNames.ZIGZAG_CLONE, "Kill-" + Strings.ObjectNames.MISSILE_CLONE, "Firework-" + Strings.ObjectNames.CAT_CLONE, "UseAtomic", "UpgradeGoldenCat", "UpgradeSuperMouse", "UpgradeCatFrenzy", "UpgradeAllPowers" };
 	private static readonly int[] GOALS = new int[] { 100, 10000, 100, 50, 50, 10, 3, 3, 3, 9 };
 	private const string COUNT_PREFIX = "TrackingSystem::";
 
