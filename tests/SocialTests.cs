@@ -162,6 +162,7 @@ public class SocialTests
 		FacebookFacade.Instance.LogOut(null);
 		FacebookLoginChecker.Logged = false;
 		Press(Enums.ButtonType.MainMenu_Score);
+		Engine.Run(0.1f);
 		Assert.Equal(Strings.MESSAGE_CANT_GET_SCORES, Text("TextMessage"));
 		Engine.Run(10f);
 		bool online = Application.internetReachability != NetworkReachability.NotReachable;
@@ -218,7 +219,7 @@ public class SocialTests
 
 		Press(Enums.ButtonType.MainMenu_Play);
 		Engine.Run(2f);
-		log = Log("click Login", "click Get Picture");
+		log = Log("click Login", "click Get Picture", "wait 0.1");
 		Assert.Contains("Game Center: Player authenticated", log);
 		Assert.Contains("[Get Picture] <picture 50x50>", string.Join(" ", GUI.Drawn));
 	}

@@ -14,7 +14,7 @@ public static class AsyncManager
 		return host.StartCoroutine(WaitInstructions(routine(arg1, arg2)));
 	}
 
-	// Runs the routine as a coroutine, resuming it only once each IYieldInstruction it yields is finished.
+	// Runs the routine as a coroutine; like any yield, an IYieldInstruction suspends it for a frame at least, and until it is finished.
 	private static IEnumerator WaitInstructions(IEnumerator routine)
 	{
 		while (routine.MoveNext())
@@ -22,8 +22,9 @@ public static class AsyncManager
 			IYieldInstruction instruction = routine.Current as IYieldInstruction;
 			if (instruction != null)
 			{
-				while (!instruction.IsFinished)
+				do
 					yield return null;
+				while (!instruction.IsFinished);
 			}
 			else if (routine.Current is IEnumerator)
 			{
