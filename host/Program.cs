@@ -57,6 +57,7 @@ public static class Program
 		switch (verb)
 		{
 			case "press":
+				if (Hidden(argument)) return argument + " is not on the screen\n";
 				ButtonManager.Instance.PressedButton((Enums.ButtonType)Enum.Parse(typeof(Enums.ButtonType), argument));
 				Engine.Frame(Engine.FRAME_TIME);
 				return "";
@@ -82,6 +83,13 @@ public static class Program
 			default:
 				return "commands: press BUTTON, touch X Y, drag X1 Y1 X2 Y2, type TEXT, click LABEL, wait SECONDS, screen, quit\n";
 		}
+	}
+
+	// A button that its view holds but shows inactive or without a live collider cannot be tapped.
+	static bool Hidden(string button)
+	{
+		var named = Engine.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Where(t => t.name == button).ToList();
+		return named.Count > 0 && !named.Any(t => t.gameObject.activeInHierarchy && (t.GetComponent<Collider>() == null || t.GetComponent<Collider>().enabled));
 	}
 
 	static void Drag(float x1, float y1, float x2, float y2, int steps)

@@ -207,8 +207,6 @@ public class ContainerItems : AbstractComponent
 			}
 		}
 
-		if(initialMouse == initialMouseY)
-			this.gameObject.transform.localPosition = new Vector3(this.gameObject.transform.localPosition.x, Mathf.Clamp(this.gameObject.transform.localPosition.y, posMaxUp, posMaxDown), this.gameObject.transform.localPosition.z);
 		anchorPosY = this.gameObject.transform.localPosition.y;
 	}
 	

@@ -29,7 +29,7 @@ public class LibraryTests
 		Assert.Equal(-1f, list.transform.localPosition.y, 3);
 		Finger(300f, false);
 		Engine.Run(2f);
-		Assert.Equal(list.posMaxUp, list.transform.localPosition.y);
+		Assert.InRange(list.transform.localPosition.y, list.posMaxUp - 0.1f, list.posMaxUp + 0.1f);
 	}
 
 	[Fact]

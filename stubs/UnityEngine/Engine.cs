@@ -31,6 +31,7 @@ namespace UnityEngine
 		internal Coroutine mWaitFor;
 		internal bool mDone;
 		internal int mLastFrame = -1;
+		internal string mMethodName;
 	}
 
 	public static class Engine
@@ -266,19 +267,19 @@ namespace UnityEngine
 			go.mDestroyed = true;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
 		{
-			Coroutine c = new Coroutine { mOwner = owner };
+			Coroutine c = new Coroutine { mOwner = owner, mMethodName = methodName };
 			c.mStack.Push(routine);
 			sCoroutines.Add(c);
 			Step(c);
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string nameFilter)
+		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
 		{
 			foreach (Coroutine c in sCoroutines)
-				if (c.mOwner == owner && (nameFilter == null || c.mStack.Any(e => e.GetType().Name.Contains(nameFilter)))) c.mDone = true;
+				if (c.mOwner == owner && (methodName == null || c.mMethodName == methodName)) c.mDone = true;
 		}
 
 		internal static void StopCoroutines(GameObject go)
@@ -314,12 +315,6 @@ namespace UnityEngine
 				return;
 			}
 			c.mDone = true;
-		}
-
-		internal static IEnumerator InvokeLater(MonoBehaviour target, string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(target, methodName);
 		}
 	}
 

@@ -138,6 +138,7 @@ namespace UnityEngine
 
 	public class Font : Object { }
 
+	[Serializable]
 	public class GUIStyle
 	{
 		public Font font;

@@ -106,6 +106,7 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
+	// Reads views as Unity deserializes prefabs: serializable class fields are never null.
 	// The views' format: one object a line, its children indented below it by a tab; "Name key=value ..." with the
 	// keys pos, rot, scale (x,y,z), layer and active; "+Type field=value ..." adds a component and sets its public
 	// fields or properties. Values: numbers, true/false, enum names, x,y,z vectors, r,g,b,a colours, "quoted text"
@@ -134,6 +135,9 @@ namespace UnityEngine
 						GameObject owner = stack.Peek().Value;
 						Type type = FindType(tokens[0].Substring(1), source);
 						Component c = owner.GetComponent(type) ?? owner.AddComponent(type);
+						foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+							if (field.GetValue(c) == null && field.FieldType.IsDefined(typeof(SerializableAttribute), false) && field.FieldType.GetConstructor(Type.EmptyTypes) != null)
+								field.SetValue(c, Activator.CreateInstance(field.FieldType));
 						fields.Add(new KeyValuePair<Component, string[]>(c, tokens.Skip(1).ToArray()));
 						rootOf[c] = roots[roots.Count - 1];
 						continue;

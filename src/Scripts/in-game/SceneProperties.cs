@@ -229,7 +229,7 @@ public class SceneProperties : MonoBehaviour {
 	
 	public void WaitCoinTextDisappear() {
 		StopCoroutine("CoinTextDisappear");
-		StartCoroutine(CoinTextDisappear());
+		StartCoroutine("CoinTextDisappear");
 	}
 	
 	private IEnumerator CoinTextDisappear() {

@@ -25,7 +25,7 @@ public class TestFacebook : MonoBehaviour
     List<ButtonData> mHandlers = new List<ButtonData>();
     Texture2D mPicture;
 
-    public GUIStyle ButtonStyle = new GUIStyle();
+    public GUIStyle ButtonStyle;
 
     void Start()
     {

@@ -18,7 +18,7 @@ public partial class TestGamecenter : MonoBehaviour
     #endregion
 
     #region Public fields (aka: public properties)
-    public GUIStyle ButtonStyle = new GUIStyle();
+    public GUIStyle ButtonStyle;
     #endregion
 
     private void Start()
