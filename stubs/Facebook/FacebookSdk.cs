@@ -12,11 +12,7 @@ public delegate void FacebookAsyncHandler(string error, object result);
 [Flags]
 public enum Permission : long
 {
-	PublicProfile = 1L << 0,
-	Email = 1L << 1,
-	UserFriends = 1L << 2,
-	PublishActions = 1L << 23,
-	PublishStream = 1L << 46
+	PublicProfile = 1L << 0
 }
 
 public enum DialogType
@@ -27,8 +23,8 @@ public enum DialogType
 
 public class FacebookFacade
 {
-	public const string ERROR_NOT_LOGGED_IN = "not logged in";
-	public const string ERROR_UNKNOWN_PATH = "unknown path";
+	private const string ERROR_NOT_LOGGED_IN = "not logged in";
+	private const string ERROR_UNKNOWN_PATH = "unknown path";
 
 	private static readonly FacebookFacade instance = new FacebookFacade();
 	private readonly Dictionary<string, KeyValuePair<string, int>> scores = new Dictionary<string, KeyValuePair<string, int>>();
@@ -42,12 +38,10 @@ public class FacebookFacade
 	public static string Name { get; set; } = "Player";
 
 	public bool IsLoggedIn { get; private set; }
-	public Permission Permissions { get; private set; }
 
 	public void Login(Permission permissions, FacebookAsyncHandler handler)
 	{
 		IsLoggedIn = true;
-		Permissions |= permissions;
 		Hashtable result = new Hashtable();
 		result["access_token"] = "local-access-token-" + Uid;
 		Answer(handler, null, result);
@@ -56,7 +50,6 @@ public class FacebookFacade
 	public void LogOut(FacebookAsyncHandler handler)
 	{
 		IsLoggedIn = false;
-		Permissions = 0;
 		Answer(handler, null, true);
 	}
 
@@ -79,18 +72,8 @@ public class FacebookFacade
 			return;
 		}
 		Hashtable result = new Hashtable();
-		IDictionary dictionary = parameters as IDictionary;
-		if (dictionary != null)
-		{
-			foreach (DictionaryEntry entry in dictionary)
-				result[entry.Key] = entry.Value;
-		}
-		else if (parameters != null)
-		{
-			foreach (PropertyInfo property in parameters.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-				if (property.GetIndexParameters().Length == 0)
-					result[property.Name] = property.GetValue(parameters, null);
-		}
+		foreach (PropertyInfo property in parameters.GetType().GetProperties())
+			result[property.Name] = property.GetValue(parameters, null);
 		Answer(handler, null, result);
 	}
 

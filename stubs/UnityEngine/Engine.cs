@@ -15,12 +15,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { mSeconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
 	}
 
 	public sealed class Coroutine : YieldInstruction

@@ -27,10 +27,8 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying, isPaused;
-		public void Play() { isPlaying = true; isPaused = false; }
+		public bool isPaused;
 		public void Pause() { isPaused = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class Light : Behaviour
@@ -147,7 +145,6 @@ namespace UnityEngine
 	public class GUISkin
 	{
 		public GUIStyle button = new GUIStyle();
-		public GUIStyle label = new GUIStyle();
 	}
 
 	public static class GUI

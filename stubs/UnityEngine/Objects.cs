@@ -17,9 +17,6 @@ namespace UnityEngine
 		public RequireComponent(Type type, Type type1) { m_Type0 = type; m_Type1 = type1; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
 	public class Object
 	{
 		static int sNextId;
@@ -63,7 +60,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.ScheduleDestroy(obj, 0f); }
 		public static void Destroy(Object obj, float delay) { Engine.ScheduleDestroy(obj, delay); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -77,7 +73,6 @@ namespace UnityEngine
 				.SelectMany(go => go.mComponents).Where(c => type.IsInstanceOfType(c)).ToArray();
 		}
 		public static Object[] FindSceneObjectsOfType(Type type) { return FindObjectsOfType(type); }
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 	}
 
 	public sealed class GameObject : Object
@@ -133,7 +128,6 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type) { return mComponents.FirstOrDefault(c => type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return mComponents.FirstOrDefault(c => c.GetType().Name == type); }
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public T[] GetComponents<T>() { return mComponents.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
@@ -148,8 +142,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
@@ -182,7 +174,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
@@ -194,8 +185,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Camera camera { get { return gameObject.camera; } }
-		public AudioSource audio { get { return gameObject.audio; } }
 
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
@@ -256,9 +245,7 @@ namespace UnityEngine
 		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
 
 		public void Translate(Vector3 translation) { localPosition += translation; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 eulers) { localEulerAngles += eulers; }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		public void Rotate(float x, float y, float z) { localEulerAngles += new Vector3(x, y, z); }
 		public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
 		public int childCount { get { return mChildren.Count; } }

@@ -240,7 +240,6 @@ namespace UnityEngine
 	{
 		static readonly string[] NAMES = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "", "", "", "GUI" };
 		public static int NameToLayer(string layerName) { return Array.IndexOf(NAMES, layerName); }
-		public static string LayerToName(int layer) { return layer < NAMES.Length ? NAMES[layer] : ""; }
 	}
 
 	public static class Screen

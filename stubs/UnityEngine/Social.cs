@@ -28,16 +28,11 @@ namespace UnityEngine
 				if (!scores.TryGetValue(board, out list))
 					scores[board] = list = new List<Score>();
 				Score kept = list.FirstOrDefault(s => s.userID == user.id);
-				if (kept == null)
-					list.Add(new Score(board, score, user.id, DateTime.Now));
-				else if (score > kept.value)
+				if (kept == null || score > kept.value)
 				{
-					kept.value = score;
-					kept.date = DateTime.Now;
+					list.Remove(kept);
+					list.Add(new Score(score, user.id, DateTime.Now));
 				}
-				list.Sort((a, b) => b.value.CompareTo(a.value));
-				for (int i = 0; i < list.Count; i++)
-					list[i].rank = i + 1;
 			}
 			if (callback != null)
 				callback(ok);
@@ -46,14 +41,14 @@ namespace UnityEngine
 		public static void LoadScores(string board, Action<IScore[]> callback)
 		{
 			List<Score> list;
-			IScore[] result = board != null && scores.TryGetValue(board, out list) ? list.Select(s => (IScore)s.Copy()).ToArray() : new IScore[0];
+			IScore[] result = board != null && scores.TryGetValue(board, out list) ? list.Select(s => (IScore)s).ToArray() : new IScore[0];
 			if (callback != null)
 				callback(result);
 		}
 
 		public static void LoadUsers(string[] ids, Action<IUserProfile[]> callback)
 		{
-			IUserProfile[] result = (ids ?? new string[0]).Select(id => id == user.id ? (IUserProfile)user : new UserProfile("", id, false)).ToArray();
+			IUserProfile[] result = (ids ?? new string[0]).Select(id => id == user.id ? (IUserProfile)user : new UserProfile("", id)).ToArray();
 			if (callback != null)
 				callback(result);
 		}
@@ -67,7 +62,6 @@ namespace UnityEngine
 				if (kept == null)
 					achievements.Add(kept = new Achievement(id, 0.0));
 				kept.percentCompleted = Math.Max(kept.percentCompleted, progress);
-				kept.SetLastReportedDate(DateTime.Now);
 			}
 			if (callback != null)
 				callback(ok);
@@ -75,14 +69,9 @@ namespace UnityEngine
 
 		public static void LoadAchievements(Action<IAchievement[]> callback)
 		{
-			IAchievement[] result = achievements.Select(a => (IAchievement)a.Copy()).ToArray();
+			IAchievement[] result = achievements.Select(a => (IAchievement)new Achievement(a.id, a.percentCompleted)).ToArray();
 			if (callback != null)
 				callback(result);
-		}
-
-		public static IAchievement CreateAchievement()
-		{
-			return new Achievement();
 		}
 
 		public static void ShowAchievementsUI()
@@ -100,14 +89,12 @@ namespace UnityEngine.SocialPlatforms
 	{
 		string id { get; }
 		string userName { get; }
-		bool isFriend { get; }
 		Texture2D image { get; }
 	}
 
 	public interface ILocalUser : IUserProfile
 	{
 		bool authenticated { get; }
-		bool underage { get; }
 		IUserProfile[] friends { get; }
 		void Authenticate(Action<bool> callback);
 		void LoadFriends(Action<bool> callback);
@@ -115,23 +102,16 @@ namespace UnityEngine.SocialPlatforms
 
 	public interface IAchievement
 	{
-		string id { get; set; }
+		string id { get; }
 		double percentCompleted { get; set; }
 		bool completed { get; }
-		bool hidden { get; }
-		DateTime lastReportedDate { get; }
-		void ReportProgress(Action<bool> callback);
 	}
 
 	public interface IScore
 	{
-		string leaderboardID { get; set; }
-		long value { get; set; }
+		long value { get; }
 		string userID { get; }
 		DateTime date { get; }
-		int rank { get; }
-		string formattedValue { get; }
-		void ReportScore(Action<bool> callback);
 	}
 }
 
@@ -139,62 +119,32 @@ namespace UnityEngine.SocialPlatforms.Impl
 {
 	public class UserProfile : IUserProfile
 	{
-		protected string mUserName;
-		protected string mID;
-		protected bool mIsFriend;
-		protected Texture2D mImage;
-
-		public UserProfile() : this("", "", false)
+		public UserProfile(string name, string id)
 		{
+			userName = name;
+			this.id = id;
 		}
 
-		public UserProfile(string name, string id, bool friend)
-		{
-			mUserName = name;
-			mID = id;
-			mIsFriend = friend;
-		}
-
-		public string id { get { return mID; } }
-		public string userName { get { return mUserName; } }
-		public bool isFriend { get { return mIsFriend; } }
-		public virtual Texture2D image { get { return mImage; } }
-
-		public void SetUserName(string name) { mUserName = name; }
-		public void SetUserID(string id) { mID = id; }
-		public void SetImage(Texture2D image) { mImage = image; }
-
-		public override string ToString()
-		{
-			return mID + " - " + mUserName;
-		}
+		public string id { get; private set; }
+		public string userName { get; private set; }
+		public virtual Texture2D image { get { return null; } }
 	}
 
 	public class LocalUser : UserProfile, ILocalUser
 	{
-		private bool mAuthenticated;
+		private readonly Texture2D mImage = new Texture2D(50, 50);
 
-		public LocalUser() : base("Player", "G:1000000001", false)
+		public LocalUser() : base("Player", "G:1000000001")
 		{
 		}
 
-		public bool authenticated { get { return mAuthenticated; } }
-		public bool underage { get { return false; } }
+		public bool authenticated { get; private set; }
 		public IUserProfile[] friends { get { return new IUserProfile[0]; } }
-
-		public override Texture2D image
-		{
-			get
-			{
-				if (mImage == null)
-					mImage = new Texture2D(50, 50);
-				return mImage;
-			}
-		}
+		public override Texture2D image { get { return mImage; } }
 
 		public void Authenticate(Action<bool> callback)
 		{
-			mAuthenticated = true;
+			authenticated = true;
 			Debug.Log("Game Center: " + userName + " authenticated");
 			if (callback != null)
 				callback(true);
@@ -203,94 +153,35 @@ namespace UnityEngine.SocialPlatforms.Impl
 		public void LoadFriends(Action<bool> callback)
 		{
 			if (callback != null)
-				callback(mAuthenticated);
+				callback(authenticated);
 		}
-
-		public void SetAuthenticated(bool value) { mAuthenticated = value; }
 	}
 
 	public class Achievement : IAchievement
 	{
-		private DateTime mLastReportedDate;
-
-		public Achievement() : this("unknown", 0.0)
-		{
-		}
-
 		public Achievement(string id, double percent)
 		{
 			this.id = id;
 			percentCompleted = percent;
-			mLastReportedDate = DateTime.MinValue;
 		}
 
-		public string id { get; set; }
+		public string id { get; private set; }
 		public double percentCompleted { get; set; }
 		public bool completed { get { return percentCompleted >= 100.0; } }
-		public bool hidden { get { return false; } }
-		public DateTime lastReportedDate { get { return mLastReportedDate; } }
-
-		public void ReportProgress(Action<bool> callback)
-		{
-			Social.ReportProgress(id, percentCompleted, callback);
-		}
-
-		public void SetLastReportedDate(DateTime date) { mLastReportedDate = date; }
-
-		internal Achievement Copy()
-		{
-			Achievement copy = new Achievement(id, percentCompleted);
-			copy.mLastReportedDate = mLastReportedDate;
-			return copy;
-		}
-
-		public override string ToString()
-		{
-			return id + " - " + percentCompleted.ToString(CultureInfo.InvariantCulture) + " - " + completed;
-		}
 	}
 
 	public class Score : IScore
 	{
-		public Score() : this("unknown", -1)
+		public Score(long value, string userID, DateTime date)
 		{
-		}
-
-		public Score(string leaderboardID, long value) : this(leaderboardID, value, "0", DateTime.Now)
-		{
-		}
-
-		public Score(string leaderboardID, long value, string userID, DateTime date)
-		{
-			this.leaderboardID = leaderboardID;
 			this.value = value;
 			this.userID = userID;
 			this.date = date;
 		}
 
-		public string leaderboardID { get; set; }
-		public long value { get; set; }
-		public string userID { get; internal set; }
-		public DateTime date { get; internal set; }
-		public int rank { get; internal set; }
-		public string formattedValue { get { return value.ToString(CultureInfo.InvariantCulture); } }
-
-		public void ReportScore(Action<bool> callback)
-		{
-			Social.ReportScore(value, leaderboardID, callback);
-		}
-
-		internal Score Copy()
-		{
-			Score copy = new Score(leaderboardID, value, userID, date);
-			copy.rank = rank;
-			return copy;
-		}
-
-		public override string ToString()
-		{
-			return "Rank: '" + rank + "' Value: '" + value + "' Category: '" + leaderboardID + "' PlayerID: '" + userID + "' Date: '" + date + "'";
-		}
+		public long value { get; private set; }
+		public string userID { get; private set; }
+		public DateTime date { get; private set; }
 	}
 }
 
@@ -298,11 +189,8 @@ namespace UnityEngine.SocialPlatforms.GameCenter
 {
 	public class GameCenterPlatform
 	{
-		public static bool ShowsAchievementBanner { get; private set; }
-
 		public static void ShowDefaultAchievementCompletionBanner(bool value)
 		{
-			ShowsAchievementBanner = value;
 			Debug.Log("Game Center: achievement completion banner " + (value ? "on" : "off"));
 		}
 	}

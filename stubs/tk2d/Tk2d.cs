@@ -39,44 +39,21 @@ public class tk2dAnimatedSprite : tk2dSprite
 {
 	public string clipName;
 	public bool playing;
-	public bool paused;
-
-	public bool Playing
-	{
-		get { return playing && !paused; }
-	}
-
-	public void Play()
-	{
-		Play(clipName);
-	}
 
 	public void Play(string name)
 	{
 		clipName = name;
 		playing = true;
-		paused = false;
 	}
 
 	public void Pause()
 	{
-		paused = true;
-	}
-
-	public void Resume()
-	{
-		paused = false;
-	}
-
-	public void Stop()
-	{
 		playing = false;
-		paused = false;
 	}
 
 	public bool IsPlaying(string name)
 	{
-		return Playing && clipName == name;
+		return playing && clipName == name;
 	}
 }
 
@@ -87,7 +64,6 @@ public class tk2dTextMesh : MonoBehaviour
 	public Color color = Color.white;
 	public Color color2 = Color.white;
 	public Vector3 scale = Vector3.one;
-	public int maxChars = 100;
 
 	public void Commit()
 	{
