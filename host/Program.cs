@@ -68,6 +68,7 @@ public static class Program
 				Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3]), 10);
 				return "";
 			case "type":
+				if (TouchScreenKeyboard.Current == null) return "no keyboard is open\n";
 				TouchScreenKeyboard.Type(argument);
 				Engine.Frame(Engine.FRAME_TIME);
 				return "";
@@ -85,11 +86,15 @@ public static class Program
 		}
 	}
 
-	// A button that its view holds but shows inactive or without a live collider cannot be tapped.
+	// A tap reaches only an active button, with a live collider or none, on a layer that takes input now: the top layer
+	// and those below it down to the first that blocks input, and the game world below them when none blocks.
 	static bool Hidden(string button)
 	{
-		var named = Engine.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Where(t => t.name == button).ToList();
-		return named.Count > 0 && !named.Any(t => t.gameObject.activeInHierarchy && (t.GetComponent<Collider>() == null || t.GetComponent<Collider>().enabled));
+		var layers = LayerManager.Layers.Where(l => l.Camera != null).Reverse().ToList();
+		int blocking = layers.FindIndex(l => l.BlocksInput);
+		var open = layers.Take(blocking < 0 ? layers.Count : blocking + 1).Select(l => l.Camera.gameObject).ToList();
+		if (blocking < 0) open.AddRange(Engine.Roots.Where(r => !layers.Any(l => l.Camera.gameObject == r)));
+		return !open.SelectMany(r => r.GetComponentsInChildren<Transform>()).Any(t => t.name == button && (t.GetComponent<Collider>() == null || t.GetComponent<Collider>().enabled));
 	}
 
 	static void Drag(float x1, float y1, float x2, float y2, int steps)

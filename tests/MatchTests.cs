@@ -92,6 +92,7 @@ public class MatchTests
 
 		StorageManager.Instance.SetHardcoreModeState(1);
 		StorageManager.Instance.SetExtraHeartState(0);
+		GameRunner.Press(Enums.ButtonType.InGame_Pause);
 		GameRunner.Press(Enums.ButtonType.Pause_Quit);
 		Engine.Run(1f);
 		Play(Enums.ButtonType.MainMenu_HardcoreMode);

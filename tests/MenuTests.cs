@@ -64,8 +64,9 @@ public class MenuTests
 		Assert.False(properties.IsPaused);
 		Assert.Equal(6, LayerManager.Count);
 		Assert.True(GameObject.Find("IntroAnimation").GetComponent<tk2dAnimatedSprite>().IsPlaying(Strings.Portugues ? "PT" : "EN"));
+		main.RemoveTopLayer();
 		Press(Enums.ButtonType.Skip);
-		Assert.Equal("FacebookLogin", LayerManager.GetLastLayer().Name);
+		Assert.Equal("CameraLogoBestAddictive", LayerManager.GetLastLayer().Name);
 	}
 
 	[Fact]
@@ -75,13 +76,13 @@ public class MenuTests
 		string ran = "";
 		MainManager.Instance.AddModalPopupWithYesAndNo(() => ran += "no ", () => ran += "yes ", "SURE?");
 		Assert.Equal("SURE?", TopText());
-		Assert.True(Top().FindChild("ButtonYes").gameObject.activeSelf && Top().FindChild("ButtonNo").gameObject.activeSelf);
-		Assert.False(Top().FindChild("ButtonOk").gameObject.activeSelf);
+		Assert.True(Top().FindChild("ModalPopup_Yes").gameObject.activeSelf && Top().FindChild("ModalPopup_No").gameObject.activeSelf);
+		Assert.False(Top().FindChild("ModalPopup_Ok").gameObject.activeSelf);
 		Press(Enums.ButtonType.ModalPopup_No, Enums.ButtonType.ModalPopup_Yes);
 		MainManager.Instance.AddModalPopupWithYes(() => ran += "ok ", "DONE");
 		Press(Enums.ButtonType.ModalPopup_Ok);
 		MainManager.Instance.AddModalPopupWithCancel(() => ran += "cancel", "WAIT", true);
-		GameObject cancel = Top().FindChild("ButtonCancel").gameObject;
+		GameObject cancel = Top().FindChild("ModalPopup_Cancel").gameObject;
 		Engine.Run(1.9f);
 		Assert.False(cancel.activeSelf);
 		Engine.Run(0.2f);
@@ -120,7 +121,7 @@ public class MenuTests
 		storage.SetTutorialMissileState(0);
 		Press(Enums.ButtonType.MainMenu_Settings, Enums.ButtonType.Settings_ResetTutorial, Enums.ButtonType.ModalPopup_No);
 		Assert.Equal(0, storage.GetTutorialMissileState());
-		Press(Enums.ButtonType.ResetTutorial, Enums.ButtonType.ModalPopup_Yes);
+		Press(Enums.ButtonType.Settings_ResetTutorial, Enums.ButtonType.ModalPopup_Yes);
 		Assert.Equal(1, storage.GetTutorialMissileState());
 		Assert.Equal(Strings.MESSAGE_RESET_TUTORIAL, TopText());
 		Press(Enums.ButtonType.ModalPopup_Ok);

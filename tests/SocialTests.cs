@@ -149,7 +149,7 @@ public class SocialTests
 		Press(Enums.ButtonType.MainMenu_Score);
 		Assert.Equal(Strings.MESSAGE_USER_OFFLINE, Text("TextMessage"));
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(ScorePosition)));
-		Press(Enums.ButtonType.ModalPopup_Cancel, Enums.ButtonType.MainMenu_Settings, Enums.ButtonType.Settings_LoginLogout);
+		Press(Enums.ButtonType.ModalPopup_Cancel, Enums.ButtonType.Score_Back, Enums.ButtonType.MainMenu_Settings, Enums.ButtonType.Settings_LoginLogout);
 		Assert.Equal(Strings.MESSAGE_USER_OFFLINE, Text("TextMessage"));
 		Assert.Null(FacebookLeaderboardFacade.Instance.UserProfile);
 	}
@@ -182,6 +182,7 @@ public class SocialTests
 		Assert.True(Progress(golden) >= 200.0 / 3 - 0.01);
 		Assert.Equal(2, PlayerPrefs.GetInt("TrackingSystem::UpgradeAllPowers"));
 		Assert.False(PlayerPrefs.HasKey("TrackingSystem::Kill-Mouse"));
+		Press(Enums.ButtonType.Store_Back);
 		string log = Log("press MainMenu_GameCenter");
 		Assert.Contains("Game Center achievements:", log);
 		Assert.Contains(GCHelper.ACHIEVEMENT_PREFIX + "-" + golden + ": ", log);

@@ -13,26 +13,26 @@ public class ModalPopupWithButton : MonoBehaviour {
 
 	public void CreateButtonOk(Funcao action) {
 		ButtonManager.Instance.actionOk = action;
-		ShowButton("ButtonOk");
+		ShowButton("ModalPopup_Ok");
 	}
 
 	public void CreateButtonCancel(Funcao action, bool waitToShowButton) {
 		ButtonManager.Instance.actionCancel = action;
 		if (waitToShowButton) {
-			StartCoroutine(WaitToShowButton("ButtonCancel"));
+			StartCoroutine(WaitToShowButton("ModalPopup_Cancel"));
 		} else {
-			ShowButton("ButtonCancel");
+			ShowButton("ModalPopup_Cancel");
 		}
 	}
 
 	public void CreateButtonNo(Funcao action) {
 		ButtonManager.Instance.actionNo = action;
-		ShowButton("ButtonNo");
+		ShowButton("ModalPopup_No");
 	}
 
 	public void CreateButtonYes(Funcao action) {
 		ButtonManager.Instance.actionYes = action;
-		ShowButton("ButtonYes");
+		ShowButton("ModalPopup_Yes");
 	}
 
 	private IEnumerator WaitToShowButton(string buttonName) {
