@@ -155,19 +155,26 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void ALostSessionCannotLoadScoresUntilTheCheckerLogsTheProfileBackIn()
+	public void ASavedLoginFirstSeenOfflineIsLoggedBackInAndItsKeptScorePostedWhenTheConnectionReturns()
 	{
 		Start();
 		Login();
 		FacebookFacade.Instance.LogOut(null);
 		FacebookLoginChecker.Logged = false;
-		Press(Enums.ButtonType.MainMenu_Score);
-		Engine.Run(0.1f);
-		Assert.Equal(Strings.MESSAGE_CANT_GET_SCORES, Text("TextMessage"));
-		Engine.Run(10f);
-		bool online = Application.internetReachability != NetworkReachability.NotReachable;
-		Assert.Equal(online, FacebookLoginChecker.Online);
-		Assert.Equal(online, FacebookFacade.Instance.IsLoggedIn);
+		Application.SetReachabilityForTests(NetworkReachability.NotReachable);
+		try
+		{
+			GameRunner.Restart();
+			FBHelper.SubmitScore(Host, 700, success => Assert.False(success));
+			Engine.Run(10f);
+			Assert.False(FacebookLoginChecker.Logged);
+			Application.SetReachabilityForTests(NetworkReachability.ReachableViaLocalAreaNetwork);
+			Engine.Run(10f);
+			Assert.True(FacebookLoginChecker.Logged);
+			Assert.True(FacebookFacade.Instance.IsLoggedIn);
+			Assert.Contains("\"score\": 700", FacebookFacade.ToString(FacebookLeaderboardFacade.Instance.GetScores(FacebookFacade.Uid).Result));
+		}
+		finally { Application.SetReachabilityForTests(null); }
 	}
 
 	[Fact]

@@ -34,12 +34,16 @@ namespace UnityEngine
 			}
 		}
 
+		static NetworkReachability? sReachabilityForTests;
+
+		public static void SetReachabilityForTests(NetworkReachability? reachability) { sReachabilityForTests = reachability; }
+
 		public static NetworkReachability internetReachability
 		{
 			get
 			{
-				return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable()
-					? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+				return sReachabilityForTests ?? (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable()
+					? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable);
 			}
 		}
 	}

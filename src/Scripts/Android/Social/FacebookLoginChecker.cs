@@ -39,10 +39,10 @@ public class FacebookLoginChecker : MonoBehaviour {
 	private IEnumerator Check() {
 		while(true) {
 			Online = Application.internetReachability != NetworkReachability.NotReachable;
+			Logged = Logged && Online;
 			if(Online && !Logged && FacebookLeaderboardFacade.Instance.UserProfile != null) {
-				yield return FacebookLeaderboardFacade.Instance.Login();
+				FBHelper.Login(gameObject, delegate(bool success) { if(success) FBHelper.Sync(gameObject); });
 			}
-			Logged = FacebookLeaderboardFacade.Instance.UserProfile != null;
 			yield return new WaitForSeconds(TIME_TO_WAIT);
 		}
 	}
