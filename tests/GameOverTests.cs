@@ -138,6 +138,23 @@ public class GameOverTests
 	}
 
 	[Fact]
+	public void AfterASecondChanceBoughtWithCoinsWhenTheWaveHadEndedTheWavesGoOn()
+	{
+		GameRunner.Start();
+		CurrencyManager.Instance.SetCoins(1000);
+		Play();
+		Engine.Run(2f);
+		LoseAllLives();
+		Object.FindObjectsOfType(typeof(Veiculo)).Cast<Veiculo>().ToList().ForEach(veiculo => veiculo.SendMessage("DestroyBySecondChance"));
+		Engine.Run(Constantes.WAVE_DURATION_TIME);
+		GameRunner.Press(Enums.ButtonType.SecondChance_Buy);
+		GameRunner.Press(Enums.ButtonType.ModalPopup_Yes);
+		GameRunner.Press(Enums.ButtonType.ModalPopup_Ok);
+		Engine.Run(5f);
+		Assert.True(VehiclesOnScreen());
+	}
+
+	[Fact]
 	public void ANewBestScoreShowsTheNewHighScoreLayerAndElseTheGameOverLayerWithItsTutorialTheFirstTime()
 	{
 		GameRunner.Start();
@@ -172,6 +189,11 @@ public class GameOverTests
 		Assert.Equal("5", Text("TextAmountItem"));
 		Assert.Equal(1, MissionManager.Instance.missionsStatus[(int)Enums.Missions.Score1000Points]);
 		Assert.Equal(3, MissionManager.Instance.missionsStatus[(int)Enums.Missions.Get20Coins]);
+
+		CurrencyManager.Instance.SetCoins(2500);
+		Storage.SetExtraHeartState(1);
+		GameOver(0);
+		Assert.Equal("11", Text("TextAmountItem"));
 
 		CurrencyManager.Instance.SetCoins(99);
 		GameOver(0);

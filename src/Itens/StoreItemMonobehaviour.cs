@@ -12,7 +12,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
 	public void UpdateItem()
 	{
 		StoreItem storeItem = ItemList.Instance.storeItems.Find(item2 => item2.Item == item);
-		int level = GetLevel();
+		int level = GetLevel(item);
 		string textLevel = level < 3 ? Strings.MISSION_LEVEL + level : Strings.MAX_LEVEL;
 		string textPrice = level < 3 ? storeItem.TextPrice[level].ToString() : Strings.STORE_MAX;
 		string textDescription = storeItem.Descriptions[level];
@@ -33,7 +33,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
 		icon.spriteId = icon.GetSpriteIdByName(storeItem.Icons[level]);
 	}
 
-	private int GetLevel()
+	public static int GetLevel(Enums.StoreItems item)
 	{
 		switch (item)
 		{
@@ -47,6 +47,14 @@ public class StoreItemMonobehaviour : MonoBehaviour
 				return StorageManager.Instance.GetPowerSuperMouseState();
 			case Enums.StoreItems.PowerCatFrenzy:
 				return StorageManager.Instance.GetPowerCatFrenzyState();
+			case Enums.StoreItems.Atomic:
+				return StorageManager.Instance.GetAmountAtomic() < 10 ? 0 : 3;
+			case Enums.StoreItems.Cannon:
+				return StorageManager.Instance.GetAmountCannon() < 10 ? 0 : 3;
+			case Enums.StoreItems.ExtraHeart:
+				return StorageManager.Instance.GetExtraHeartState() < 1 ? 0 : 3;
+			case Enums.StoreItems.SurvivalMode:
+				return StorageManager.Instance.GetSurvivalState() < 1 ? 0 : 3;
 			default:
 				return 0;
 		}

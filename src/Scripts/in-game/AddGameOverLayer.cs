@@ -48,6 +48,7 @@ public class AddGameOverLayer : MonoBehaviour
 	public int AmountOfItemPlayerCanBuy()
 	{
 		int coins = CurrencyManager.Instance.GetAmountCoins();
-		return ItemList.Instance.storeItems.Count(item => item.TextPrice[0] >= 0 && item.TextPrice[0] <= coins);
+		return ItemList.Instance.storeItems.Select(item => StoreItemMonobehaviour.GetLevel(item.Item) < 3 ? item.TextPrice[StoreItemMonobehaviour.GetLevel(item.Item)] : -1)
+			.Count(price => price >= 0 && price <= coins);
 	}
 }

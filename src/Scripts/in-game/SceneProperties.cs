@@ -124,8 +124,8 @@ public class SceneProperties : MonoBehaviour {
 		MusicPlayer.Instance.PlayMusic(InGameMusic, true);
 		
 		yield return null;
-		while (!IsGameOvering)
-			yield return WaveManager.Instance.StartCoroutine(WaveManager.Instance.StartWave());
+		while (true)
+			yield return IsGameOvering || startingSecondChance ? null : WaveManager.Instance.StartCoroutine(WaveManager.Instance.StartWave());
 	}
 	
 	public void ChangeLife(int amount) {
