@@ -186,6 +186,31 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void TheDynamiteAndCannonTutorialsWaitForATapOnTheirButton()
+	{
+		GameRunner.Start();
+		StorageManager.Instance.SetAmountOfPlays(2);
+		Play();
+		foreach (Enums.ButtonType button in new[] { Enums.ButtonType.InGame_AtomicTutorial, Enums.ButtonType.InGame_CannonTutorial })
+		{
+			WaveManager.Instance.Level = button == Enums.ButtonType.InGame_AtomicTutorial ? 2 : 4;
+			Object.FindObjectsOfType(typeof(Veiculo)).Cast<Veiculo>().ToList().ForEach(veiculo => veiculo.SendMessage("DestroyBySecondChance"));
+			Engine.Run(Constantes.WAVE_DURATION_TIME + 2f);
+			GameRunner.Press(Enums.ButtonType.Tutorial_Continue);
+			Engine.Run(8f);
+			Gato gato = OnScreen<Gato>().Single();
+			Assert.Equal(Enums.VeiculoStateType.Parado, gato.state);
+			Assert.Equal(gato.transform.parent, GameObject.Find(button.ToString()).transform.parent);
+			GameRunner.Press(button);
+			Engine.Run(1.5f);
+			Assert.True(gato.transform.position.z < -99f);
+			Assert.False(GameObject.Find(button.ToString()));
+			Assert.False(WaveManager.Instance.waitingTutorialEvent);
+			Assert.NotEmpty(OnScreen<Veiculo>());
+		}
+	}
+
+	[Fact]
 	public void TheCannonShootsWhatIsReadyToAimAndSpendsOne()
 	{
 		GameRunner.Start();

@@ -64,6 +64,16 @@ public class SpawnManager : MonoBehaviour {
 			trigger.transform.parent = grupoTutorial.transform;
 			trigger.transform.position = new Vector3( 0f, waveManager.barrier.transform.position.y - 0.25f, POS_Z_SPAWN );
 			OnScreen++;
+			
+			// The dynamite and cannon tutorials wait for a tap on their button
+			if( waveManager.Level == 3 || waveManager.Level == 5 )
+			{
+				string buttonName = ( waveManager.Level == 3 ? Enums.ButtonType.InGame_AtomicTutorial : Enums.ButtonType.InGame_CannonTutorial ).ToString();
+				GrupoTutorial tutorial = grupoTutorial.GetComponent<GrupoTutorial>();
+				tutorial.button = (GameObject)Instantiate( Resources.Load( buttonName ) );
+				tutorial.button.name = buttonName;
+				tutorial.button.transform.parent = grupoTutorial.transform;
+			}
 			return;
 		}
 		

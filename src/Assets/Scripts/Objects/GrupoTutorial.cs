@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class GrupoTutorial : Grupo
 {
+    public GameObject button;
     private int triggers;
 
     void Start()
@@ -27,6 +28,10 @@ public class GrupoTutorial : Grupo
         foreach (VehicleTrigger trigger in GetComponentsInChildren<VehicleTrigger>())
         {
             Util.SendToPool(trigger.gameObject);
+        }
+        if (button != null)
+        {
+            Destroy(button);
         }
         WaveManager.Instance.waitingTutorialEvent = false;
         WaveManager.Instance.barrier.GetComponent<Barrier>().MoveOut();
