@@ -54,7 +54,7 @@ public class SpawnManager : MonoBehaviour {
 		if( waveManager.waitingTutorialEvent )
 		{
 			GameObject grupoTutorial = new GameObject( "GrupoTutorial" );
-			grupoTutorial.AddComponent<GrupoTutorial>();
+			GrupoTutorial tutorial = grupoTutorial.AddComponent<GrupoTutorial>();
 			for( int i = 0; i < ( waveManager.Level == 4 ? POS_X_TUTORIAL.Length : 1 ); i++ )
 			{
 				SpawnVehicle( TutorialVehicle( waveManager.Level, i ), grupoTutorial, POS_X_TUTORIAL[i] );
@@ -69,7 +69,6 @@ public class SpawnManager : MonoBehaviour {
 			if( waveManager.Level == 3 || waveManager.Level == 5 )
 			{
 				string buttonName = ( waveManager.Level == 3 ? Enums.ButtonType.InGame_AtomicTutorial : Enums.ButtonType.InGame_CannonTutorial ).ToString();
-				GrupoTutorial tutorial = grupoTutorial.GetComponent<GrupoTutorial>();
 				tutorial.button = (GameObject)Instantiate( Resources.Load( buttonName ) );
 				tutorial.button.name = buttonName;
 				tutorial.button.transform.parent = grupoTutorial.transform;

@@ -48,7 +48,10 @@ public class AddGameOverLayer : MonoBehaviour
 	public int AmountOfItemPlayerCanBuy()
 	{
 		int coins = CurrencyManager.Instance.GetAmountCoins();
-		return ItemList.Instance.storeItems.Select(item => StoreItemMonobehaviour.GetLevel(item.Item) < 3 ? item.TextPrice[StoreItemMonobehaviour.GetLevel(item.Item)] : -1)
-			.Count(price => price >= 0 && price <= coins);
+		return ItemList.Instance.storeItems.Count(item =>
+		{
+			int level = StoreItemMonobehaviour.GetLevel(item.Item);
+			return level < 3 && item.TextPrice[level] >= 0 && item.TextPrice[level] <= coins;
+		});
 	}
 }
