@@ -113,6 +113,25 @@ public class LibraryTests
 		Assert.Equal(1f, obj.transform.localPosition.x, 3);
 		Assert.Equal("", log);
 	}
+
+	[Fact]
+	public void AnAnimationRestartedByItsEndedHandlerRunsAgainAndTheOthersGoOn()
+	{
+		GameRunner.Start();
+		GameObject first = new GameObject("First"), second = new GameObject("Second");
+		string log = "";
+		Animate(first, false, s => log += s).AnimationEnded += (sender, e) =>
+		{
+			CodeanimManager.Instance.StopAndRemoveAnimation(e.Anim);
+			CodeanimManager.Instance.ActivateAnimation(e.Anim, e.Objs, false);
+		};
+		Engine.Frame(0.25f);
+		Animate(second, false, s => log += s);
+		Util.Repeat(4, () => Engine.Frame(0.25f));
+		Assert.Equal(0.5f, first.transform.localPosition.x, 3);
+		Assert.Equal(3f, second.transform.localPosition.x, 3);
+		Assert.Equal("ended Firstended Second", log);
+	}
 	#endregion
 
 	#region MeshUtility
@@ -120,6 +139,21 @@ public class LibraryTests
 	{
 		mesh.RecalculateBounds();
 		return mesh.bounds;
+	}
+
+	[Fact]
+	public void CombiningChildrenKeepsTheParentsOwnMeshInTheResultAndUntouched()
+	{
+		Engine.Reset();
+		GameObject parent = MeshUtility.CreatePlane(MeshUtility.HorizontalAnchor.Center, MeshUtility.VerticalAnchor.Center, false);
+		Mesh own = parent.GetComponent<MeshFilter>().sharedMesh;
+		Vector3[] vertices = own.vertices;
+		GameObject child = MeshUtility.CreatePlane(MeshUtility.HorizontalAnchor.Center, MeshUtility.VerticalAnchor.Center, false);
+		child.transform.parent = parent.transform;
+		child.transform.localPosition = new Vector3(2f, 0f, 0f);
+		MeshUtility.CombineChildren(parent, false, false);
+		Assert.Equal(vertices, own.vertices);
+		Assert.Equal(new Vector3(3f, 0f, 1f), MeshBounds(parent.GetComponent<MeshFilter>().sharedMesh).size);
 	}
 
 	[Fact]
@@ -184,6 +218,9 @@ public class LibraryTests
 		Assert.True(Tuples.Create("G:1", 10L, 2) != Tuples.Create("G:1", 10L, 3));
 		Assert.False(Tuples.Create(1, 2, 3, 4).Equals(Tuples.Create(1, 2, 3)));
 		Assert.Equal(Tuples.Create(1, "a", 2, "b").GetHashCode(), Tuples.Create(1, "a", 2, "b").GetHashCode());
+		Assert.True(Tuples.Create((string)null, 10L) == Tuples.Create((string)null, 10L));
+		Assert.False(Tuples.Create((string)null, 10L).Equals(Tuples.Create("G:1", 10L)));
+		Assert.Equal(Tuples.Create((string)null, 10L).GetHashCode(), Tuples.Create((string)null, 10L).GetHashCode());
 	}
 
 	#region RequestResponse
@@ -208,6 +245,9 @@ public class LibraryTests
 		Assert.False(response.IsFinished);
 		response.Cancel();
 		Assert.True(response.IsFinished);
+		Assert.Equal("Manually aborted", response.Error);
+		Assert.Null(response.Result);
+		response.ResultCallback(null, "late");
 		Assert.Equal("Manually aborted", response.Error);
 		Assert.Null(response.Result);
 	}

@@ -183,6 +183,12 @@ public class MatchTests
 		Assert.False(WaveManager.Instance.waitingTutorialEvent);
 		Assert.True(GameObject.Find("CameraGameGUI"));
 		Assert.NotEmpty(OnScreen<Veiculo>());
+
+		StorageManager.Instance.SetTutorialCatDisguisedState(0);
+		WaveManager.Instance.Level = 7;
+		OnScreen<Veiculo>().ToList().ForEach(veiculo => veiculo.SendMessage("DestroyBySecondChance"));
+		Engine.Run(Constantes.WAVE_DURATION_TIME + 2f);
+		Assert.Equal("CameraZigzag", LayerManager.GetLastLayer().Name);
 	}
 
 	[Fact]

@@ -100,6 +100,9 @@ public class MenuTests
 		Assert.Equal(0.3f, GameObject.Find("ButtonSoundEffects").GetComponent<tk2dSlicedSprite>().color.a, 3);
 		Assert.Equal(-1f, GameObject.Find("XMusic").transform.localPosition.z);
 		Assert.False(MusicPlayer.Instance.MainMenu.isPlaying);
+		MusicPlayer.Instance.FadeOutFadeIn(1f, Enums.Musics.InGame, 1f, true);
+		Engine.Run(3f);
+		Assert.False(MusicPlayer.Instance.InGame.isPlaying);
 		SoundPlayer.Instance.Click.isPlaying = false;
 		Press(Enums.ButtonType.Settings_Credits);
 		Assert.False(SoundPlayer.Instance.Click.isPlaying);
@@ -109,6 +112,16 @@ public class MenuTests
 		Press(Enums.ButtonType.MainMenu_Settings, Enums.ButtonType.Settings_Music, Enums.ButtonType.Settings_Sound);
 		Assert.True(MusicPlayer.Instance.MainMenu.isPlaying);
 		Assert.True(SoundPlayer.Instance.Click.isPlaying);
+		MusicPlayer music = MusicPlayer.Instance;
+		music.FadeOutFadeIn(1f, Enums.Musics.InGame, 1f, true);
+		Engine.Run(0.5f);
+		music.StopSound();
+		Assert.Equal(1f, music.MainMenu.volume);
+		music.FadeOutFadeIn(1f, Enums.Musics.Power, 1f, true);
+		Engine.Run(2f);
+		Assert.True(music.Power.isPlaying);
+		Assert.False(music.InGame.isPlaying);
+		Assert.Equal(1f, music.Power.volume, 3);
 		Assert.Equal(-100f, GameObject.Find("XSound").transform.localPosition.z);
 		Assert.Equal(1, StorageManager.Instance.GetMusicState());
 	}

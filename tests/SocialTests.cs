@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -195,7 +196,8 @@ public class SocialTests
 		Assert.Contains(GCHelper.ACHIEVEMENT_PREFIX + "-" + golden + ": ", log);
 
 		Assert.Null(GameCenterLeaderboardFacade.Instance.SubmitScore(1234).Error);
-		Social.LoadScores(GameCenterLeaderboardFacade.Instance.Leaderboard, scores => Assert.Contains(scores, score => score.userID == Social.localUser.id && score.value >= 1234));
+		var scores = (IEnumerable<Tuples.Tuple<string, long, DateTime>>)GameCenterLeaderboardFacade.Instance.GetScores(Social.localUser.id).Result;
+		Assert.Contains(scores, score => score.Item1 == Social.localUser.id && score.Item2 >= 1234);
 	}
 
 	[Fact]

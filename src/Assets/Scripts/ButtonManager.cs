@@ -1672,7 +1672,8 @@ public partial class ButtonManager : MonoBehaviour
         {
             GCHelper.Login(delegate(bool sucess)
             {
-                GCHelper.ShowAchievements();
+                if (sucess)
+                    GCHelper.ShowAchievements();
             });
         }
     }

@@ -411,7 +411,7 @@ public class WaveManager : MonoBehaviour {
 						
 					case 8:
 					{
-						if( StorageManager.Instance.GetTutorialCatDisguisedState() == 1 )
+						if( StorageManager.Instance.GetTutorialZigZagState() == 1 )
 						{	
 							yield return new WaitForSeconds(1.0f);
 							

@@ -13,6 +13,7 @@ public class MusicPlayer : MonoBehaviour
     public AudioSource Intro;
     
     bool isFading;
+    float fadingVolume;
     List<Enums.Musics> clipQueue = new List<Enums.Musics>();
     Enums.Musics currentEnumClip = Enums.Musics.Unknown;
 
@@ -91,6 +92,9 @@ public class MusicPlayer : MonoBehaviour
     //Sets the currentlyPlayingClip to be nextClip with the loop bool set to loopNewClip;
     public void FadeOutFadeIn (float outTimer, Enums.Musics newClip, float inTimer, bool loopNewClip)
     {
+        if( StorageManager.Instance.GetMusicState() != 1)
+            return;
+
         if(!isFading && clipQueue.Count == 0)
         {
             if (newClip != currentEnumClip)
@@ -114,22 +118,27 @@ public class MusicPlayer : MonoBehaviour
     //See the normal FadeOutFadeIn mathod
     IEnumerator InternalFadeOutFadeIn (float outTimer, Enums.Musics newClip, float inTimer, bool loopNewClip)
     {
-        float start = currentlyPlayingClip.volume;          //Set the start point to be currentlyPlayingClips current volume.
+        float start = currentlyPlayingClip ? currentlyPlayingClip.volume : 0;          //Set the start point to be currentlyPlayingClips current volume.
+        fadingVolume = start;
         float end = 0;                //Set the end point to be zero.
         float i = 0.0f;                       //Start at 0.
         float step = 1.0f/outTimer;           //set the step to be the percentage of the time the method is called.
-        while (i <= 1.0f)                     //While i has not reached 1 (the percentage the method is called)
+        while (currentlyPlayingClip && i <= 1.0f)                     //While i has not reached 1 (the percentage the method is called)
         {
             i += step*Time.deltaTime;        //Increment i by the step every frame.
             currentlyPlayingClip.volume = Mathf.Lerp(start, end, i);     //Lerp the volume of currentlyPlaying clip.
             yield return new WaitForSeconds(step*Time.deltaTime);        //Wait for a frame before continuing.
         }
-        currentlyPlayingClip.Stop();             //Stop the currentlyPlayingClip.
-        currentlyPlayingClip.volume = start;     //Set the volume back to its origional volume.
+        if(currentlyPlayingClip)
+        {
+            currentlyPlayingClip.Stop();             //Stop the currentlyPlayingClip.
+            currentlyPlayingClip.volume = start;     //Set the volume back to its origional volume.
+        }
         SetNewMusic(newClip);    //Set the new source.
         currentlyPlayingClip.loop = loopNewClip; //Set its looping.
         start = 0;                               //From this point on its the same as above.
         end = currentlyPlayingClip.volume;
+        fadingVolume = end;
         i = 0.0f;
         step = 1.0f/inTimer;
         currentlyPlayingClip.volume = 0;
@@ -169,6 +178,11 @@ public class MusicPlayer : MonoBehaviour
         {
             currentlyPlayingClip.Stop();
 
+            if(isFading)
+            {
+                StopAllCoroutines();
+                currentlyPlayingClip.volume = fadingVolume;
+            }
             isFading = false;
             clipQueue = new List<Enums.Musics>();
             currentlyPlayingClip = null;

@@ -96,12 +96,13 @@ public class CodeanimManager : MonoBehaviour
                     }
                     else
                     {
+                        var objs = mCurrentlyAnimatingObjs;
+                        mCurrentlyAnimatingObjs = null;
                         if (AnimationEnded != null)
                         {
-                            AnimationEnded(this, new AnimationEndedEventArgs(mCurrentlyAnimatingObjs, this));
+                            AnimationEnded(this, new AnimationEndedEventArgs(objs, this));
                         }
-                        mCurrentlyAnimatingObjs = null;
-                        return true;
+                        return mCurrentlyAnimatingObjs == null;
                     }
                 }
 
@@ -285,6 +286,8 @@ public class CodeanimManager : MonoBehaviour
 
         protected override void OnActivateAnimation(object[] objs)
         {
+            if (mTexts != null && objs.SequenceEqual(mTexts))
+                return;
             mTexts = objs.Select(obj => obj as tk2dTextMesh).ToArray();
             mBaseScales = mTexts.Select(text => text.scale).ToArray();
         }
@@ -393,6 +396,8 @@ public class CodeanimManager : MonoBehaviour
 
         protected override void OnActivateAnimation(object[] objs)
         {
+            if (mGameobjects != null && objs.SequenceEqual(mGameobjects))
+                return;
             mGameobjects = objs.Select(obj => obj as GameObject).ToArray();
             mBaseScales = mGameobjects.Select(text => text.transform.localScale).ToArray();
         }
@@ -619,12 +624,11 @@ public class CodeanimManager : MonoBehaviour
     #region private methods
     void Update()
     {
-        for (var i = 0; i < mActiveAnimationsList.Count; i++)
+        foreach (var anim in mActiveAnimationsList.ToArray())
         {
-            if (mActiveAnimationsList[i].Update(Time.deltaTime))
+            if (mActiveAnimationsList.Contains(anim) && anim.Update(Time.deltaTime))
             {
-                mActiveAnimationsList.RemoveAt(i);
-                i--;
+                mActiveAnimationsList.Remove(anim);
             }
         }
     }

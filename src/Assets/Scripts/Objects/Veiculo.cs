@@ -112,6 +112,7 @@ public abstract class Veiculo : MonoBehaviour
                 DestroyByCannon();
                 break;
             case Enums.MouseDownAction.Bomb:
+                DestroyByBomb();
                 break;
             default:
                 throw new System.Exception("!!! ERRO !!! Veiculo - Tipo de ação indisponível");

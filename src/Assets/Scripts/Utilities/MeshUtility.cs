@@ -104,7 +104,7 @@ public static class MeshUtility
 
         IEnumerable<Transform> transforms = recursive ? obj.GetComponentsInChildren<Transform>(includeInactive) : obj.transform.AsEnumerable<Transform>();
         Bounds[] bounds = GetBounds(transforms).ToArray();
-        Bounds mergedBounds = bounds[0];
+        Bounds mergedBounds = bounds.Length > 0 ? bounds[0] : new Bounds();
         for (int i = 1; i < bounds.Length; i++)
         {
             mergedBounds.Encapsulate(bounds[i]);
@@ -145,7 +145,7 @@ public static class MeshUtility
         }
 
         // Prepare mesh
-        Mesh mesh = meshFilter.sharedMesh;
+        Mesh mesh = meshFilter.sharedMesh = new Mesh();
         mesh.Clear();
         mesh.CombineMeshes(combine);
         mesh.Optimize();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 public static class Tuples
 {
@@ -33,12 +34,12 @@ public static class Tuples
         }
         public override int GetHashCode()
         {
-            return this.Item1.GetHashCode() ^ this.Item2.GetHashCode();
+            return EqualityComparer<T1>.Default.GetHashCode(this.Item1) ^ EqualityComparer<T2>.Default.GetHashCode(this.Item2);
         }
 
         public static bool operator ==(Tuple<T1, T2> t1, Tuple<T1, T2> t2)
         {
-            return t1.Item1.Equals(t2.Item1) && t1.Item2.Equals(t2.Item2);
+            return Equals(t1.Item1, t2.Item1) && Equals(t1.Item2, t2.Item2);
         }
         public static bool operator !=(Tuple<T1, T2> t1, Tuple<T1, T2> t2)
         {
@@ -82,12 +83,12 @@ public static class Tuples
         }
         public override int GetHashCode()
         {
-            return this.Item1.GetHashCode() ^ this.Item2.GetHashCode() ^ this.Item3.GetHashCode();
+            return EqualityComparer<T1>.Default.GetHashCode(this.Item1) ^ EqualityComparer<T2>.Default.GetHashCode(this.Item2) ^ EqualityComparer<T3>.Default.GetHashCode(this.Item3);
         }
 
         public static bool operator ==(Tuple<T1, T2, T3> t1, Tuple<T1, T2, T3> t2)
         {
-            return t1.Item1.Equals(t2.Item1) && t1.Item2.Equals(t2.Item2) && t1.Item3.Equals(t2.Item3);
+            return Equals(t1.Item1, t2.Item1) && Equals(t1.Item2, t2.Item2) && Equals(t1.Item3, t2.Item3);
         }
         public static bool operator !=(Tuple<T1, T2, T3> t1, Tuple<T1, T2, T3> t2)
         {
@@ -137,12 +138,12 @@ public static class Tuples
         }
         public override int GetHashCode()
         {
-            return this.Item1.GetHashCode() ^ this.Item2.GetHashCode() ^ this.Item3.GetHashCode() ^ this.Item4.GetHashCode();
+            return EqualityComparer<T1>.Default.GetHashCode(this.Item1) ^ EqualityComparer<T2>.Default.GetHashCode(this.Item2) ^ EqualityComparer<T3>.Default.GetHashCode(this.Item3) ^ EqualityComparer<T4>.Default.GetHashCode(this.Item4);
         }
 
         public static bool operator ==(Tuple<T1, T2, T3, T4> t1, Tuple<T1, T2, T3, T4> t2)
         {
-            return t1.Item1.Equals(t2.Item1) && t1.Item2.Equals(t2.Item2) && t1.Item3.Equals(t2.Item3) && t1.Item4.Equals(t2.Item4);
+            return Equals(t1.Item1, t2.Item1) && Equals(t1.Item2, t2.Item2) && Equals(t1.Item3, t2.Item3) && Equals(t1.Item4, t2.Item4);
         }
         public static bool operator !=(Tuple<T1, T2, T3, T4> t1, Tuple<T1, T2, T3, T4> t2)
         {

@@ -115,12 +115,12 @@ public static class Util
     #region Unity Component Related Extensions
     public static T GetComponent<T>(this Component component, bool force) where T : Component
     {
-        Util.AssertTrue(force && component.GetComponent<T>() != null, "Component '" + typeof(T).Name + "' not found");
+        Util.AssertTrue(!force || component.GetComponent<T>() != null, "Component '" + typeof(T).Name + "' not found");
         return component.GetComponent<T>();
     }
     public static T GetComponent<T>(this GameObject gameObject, bool force) where T : Component
     {
-        Util.AssertTrue(force && gameObject.GetComponent<T>() != null, "Component '" + typeof(T).Name + "' not found");
+        Util.AssertTrue(!force || gameObject.GetComponent<T>() != null, "Component '" + typeof(T).Name + "' not found");
         return gameObject.GetComponent<T>();
     }
     #endregion
@@ -214,7 +214,7 @@ public static class Util
     #region Datatype extensions
     public static bool IsNumeric(this ValueType value)
     {
-        return value is byte || value is int || value is long || value is sbyte || value is ushort || value is uint || value is ulong || value is decimal || value is double || value is float;
+        return value is byte || value is short || value is int || value is long || value is sbyte || value is ushort || value is uint || value is ulong || value is decimal || value is double || value is float;
     }
     public static bool IsFloat(this ValueType value)
     {
@@ -222,7 +222,7 @@ public static class Util
     }
     public static bool IsInteger(this ValueType value)
     {
-        return value is byte || value is int || value is long || value is sbyte || value is ushort || value is uint || value is ulong;
+        return value is byte || value is short || value is int || value is long || value is sbyte || value is ushort || value is uint || value is ulong;
     }
     #endregion
     #endregion

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class TestFacebook : MonoBehaviour
+public class AndroidTestFacebook : MonoBehaviour
 {
     const string BUTTON_LOGIN = "Login";
     const string BUTTON_LOGOUT = "Logout";

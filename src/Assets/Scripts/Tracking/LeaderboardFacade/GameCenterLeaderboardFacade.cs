@@ -114,9 +114,9 @@ public class GameCenterLeaderboardFacade : ILeaderboardFacade
 		Util.AssertTrue(Social.localUser.authenticated, "User must be authenticated first");
 		
 		var response = new RequestResponse();
-		Social.LoadScores(uid, scores => {
+		Social.LoadScores(mLeaderboard, scores => {
 			if (scores != null) {
-				response.ResultCallback(null, scores.Select(score => Tuples.Create(score.userID, score.value, score.date)));
+				response.ResultCallback(null, scores.Where(score => score.userID == uid).Select(score => Tuples.Create(score.userID, score.value, score.date)));
 			} else {
 				response.ResultCallback("Error retrieving the scores", null);
 			}

@@ -39,9 +39,14 @@ public class RequestResponse : IYieldInstruction
 
 	public void ResultCallback(string error, object result)
 	{
+		// If it was canceled, keep the cancel error
+		if (mFinished) {
+			return;
+		}
+		
 		mError = error;
 		
-		// If it wasn't canceled, set the result
+		// If it didn't fail, set the result
 		if (error == null) {
 			mResult = result;
 		}
