@@ -112,13 +112,13 @@ public class MissionManager : MonoBehaviour {
 
     private void CreateMissionsStatus() {
         StorageManager st = StorageManager.Instance;
-        string[] hel = new string[MISSIONS.Count];
+        string[] statusTexts = new string[MISSIONS.Count];
 
         if (st.GetMissionsState() == string.Empty) {
             for (int x = 0; x < MISSIONS.Count; x++) {
-                hel[x] = "0";
+                statusTexts[x] = "0";
             }
-            st.SetMissionsState(String.Join(",", hel));
+            st.SetMissionsState(String.Join(",", statusTexts));
         }
     }
 
@@ -126,15 +126,15 @@ public class MissionManager : MonoBehaviour {
 
         StorageManager st = StorageManager.Instance;
 
-        string[] helloo = st.GetMissionsState().Split(new char[] { ',' });
-        if (helloo.Length != MISSIONS.Count) {
+        string[] statusTexts = st.GetMissionsState().Split(new char[] { ',' });
+        if (statusTexts.Length != MISSIONS.Count) {
             throw new Exception("!!! ERRO !!! Tamanho diferente de vetores!");
         }
 
         missionsStatus = new int[MISSIONS.Count];
 
         for (int x = 0; x < MISSIONS.Count; x++) {
-            missionsStatus[x] = int.Parse(helloo[x]);
+            missionsStatus[x] = int.Parse(statusTexts[x]);
         }
     }
 
@@ -210,32 +210,32 @@ public class MissionManager : MonoBehaviour {
 
     public void OnApplicationFocus(bool focus) {
         if (missionsStatus.Length > 0) {
-            string[] helloo = new string[missionsStatus.Length];
+            string[] statusTexts = new string[missionsStatus.Length];
             for (int x = 0; x < missionsStatus.Length; x++) {
-                helloo[x] = missionsStatus[x].ToString();
+                statusTexts[x] = missionsStatus[x].ToString();
             }
 
-            StorageManager.Instance.SetMissionsState(String.Join(",", helloo));
+            StorageManager.Instance.SetMissionsState(String.Join(",", statusTexts));
         }
     }
     public void OnApplicationPause(bool pause) {
         if (missionsStatus.Length > 0) {
-            string[] helloo = new string[missionsStatus.Length];
+            string[] statusTexts = new string[missionsStatus.Length];
             for (int x = 0; x < missionsStatus.Length; x++) {
-                helloo[x] = missionsStatus[x].ToString();
+                statusTexts[x] = missionsStatus[x].ToString();
             }
 
-            StorageManager.Instance.SetMissionsState(String.Join(",", helloo));
+            StorageManager.Instance.SetMissionsState(String.Join(",", statusTexts));
         }
     }
     public void OnApplicationQuit() {
         if (missionsStatus.Length > 0) {
-            string[] helloo = new string[missionsStatus.Length];
+            string[] statusTexts = new string[missionsStatus.Length];
             for (int x = 0; x < missionsStatus.Length; x++) {
-                helloo[x] = missionsStatus[x].ToString();
+                statusTexts[x] = missionsStatus[x].ToString();
             }
 
-            StorageManager.Instance.SetMissionsState(String.Join(",", helloo));
+            StorageManager.Instance.SetMissionsState(String.Join(",", statusTexts));
         }
     }
 

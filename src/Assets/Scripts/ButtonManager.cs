@@ -367,7 +367,7 @@ public partial class ButtonManager : MonoBehaviour
                 break;
 
             case Enums.ButtonType.Mission_Skip2:
-                Mission_skip2();
+                Mission_Skip2();
                 break;
 
             case Enums.ButtonType.Mission_Skip3:
@@ -513,7 +513,7 @@ public partial class ButtonManager : MonoBehaviour
         }
     }
 
-    private void Mission_skip2()
+    private void Mission_Skip2()
     {
         SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MissionManager missionManager = MissionManager.Instance;
@@ -691,11 +691,11 @@ public partial class ButtonManager : MonoBehaviour
             }
         }
 
-        foreach (ZigZag zigZagGuided in FindSceneObjectsOfType(typeof(ZigZag)))
+        foreach (ZigZag zigZag in FindSceneObjectsOfType(typeof(ZigZag)))
         {
-            if (zigZagGuided.transform.localPosition.y > Constantes.LIMIT_Y_DOWN_ATOMIC) { if (zigZagGuided.transform.localPosition.z < 99)
+            if (zigZag.transform.localPosition.y > Constantes.LIMIT_Y_DOWN_ATOMIC) { if (zigZag.transform.localPosition.z < 99)
                 {
-                    zigZagGuided.Destruir(Enums.MouseDownAction.Atomic);
+                    zigZag.Destruir(Enums.MouseDownAction.Atomic);
                 }
             }
         }

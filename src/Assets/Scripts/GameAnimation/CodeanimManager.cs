@@ -455,16 +455,16 @@ public class CodeanimManager : MonoBehaviour
             var fromPosition = (Vector3)fromValue;
             var toPosition = (Vector3)toValue;
 
-            var foo = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
+            var position = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
 
-            if (float.IsNaN(foo.x) || float.IsNaN(foo.y) || float.IsNaN(foo.z))
+            if (float.IsNaN(position.x) || float.IsNaN(position.y) || float.IsNaN(position.z))
             {
                 return;
             }
             for (var i = 0; i < mGameobjects.Length; i++)
             {
                 var gameObj = mGameobjects[i];
-                gameObj.transform.position = foo;
+                gameObj.transform.position = position;
             }
         }
 
@@ -494,9 +494,9 @@ public class CodeanimManager : MonoBehaviour
             var fromPosition = (Vector3)fromValue;
             var toPosition = (Vector3)toValue;
 
-            var foo = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
+            var position = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
 
-            if (float.IsNaN(foo.x) || float.IsNaN(foo.y) || float.IsNaN(foo.z))
+            if (float.IsNaN(position.x) || float.IsNaN(position.y) || float.IsNaN(position.z))
             {
                 return;
             }
@@ -504,7 +504,7 @@ public class CodeanimManager : MonoBehaviour
             for (var i = 0; i < mGameobjects.Length; i++)
             {
                 var gameObj = mGameobjects[i];
-                gameObj.transform.localPosition = foo;
+                gameObj.transform.localPosition = position;
             }
         }
 
@@ -534,9 +534,9 @@ public class CodeanimManager : MonoBehaviour
         {
             var fromPosition = (Vector3)fromValue;
             var toPosition = (Vector3)toValue;
-            var foo = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
+            var offset = Vector3.Lerp(fromPosition, toPosition, normalizedTime);
 
-            if (float.IsNaN(foo.x) || float.IsNaN(foo.y) || float.IsNaN(foo.z))
+            if (float.IsNaN(offset.x) || float.IsNaN(offset.y) || float.IsNaN(offset.z))
             {
                 return;
             }
@@ -544,7 +544,7 @@ public class CodeanimManager : MonoBehaviour
             for (var i = 0; i < mGameobjects.Length; i++)
             {
                 var gameObj = mGameobjects[i];
-                gameObj.transform.position = mOriginalPositions[i] + foo;
+                gameObj.transform.position = mOriginalPositions[i] + offset;
             }
         }
 

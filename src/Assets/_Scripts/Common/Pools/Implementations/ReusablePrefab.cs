@@ -13,7 +13,7 @@ public class ReusablePrefab : IReusable, IDisposable
     {
         if (value == null)
         {
-            throw new ArgumentNullException("reusable");
+            throw new ArgumentNullException("value");
         }
 
         Value = value;

@@ -30,8 +30,8 @@ public class ReusablePrefabPool : AbstractReusablePool
     protected override bool IsMatch(IReusable reusable, object filter)
     {
         var nameFilter = (string)filter;
-        var reusableGeneric = (ReusablePrefab)reusable;
+        var reusablePrefab = (ReusablePrefab)reusable;
         
-        return reusableGeneric.Value.name == nameFilter;
+        return reusablePrefab.Value.name == nameFilter;
     }
 }
