@@ -140,7 +140,7 @@ public class MainManager : MonoBehaviour {
 				LayerManager.InsertLayer(LayerManager.Count, "CameraAnimSword", (GameObject)Resources.Load("Cameras/Camera-AnimSword"), true);
 				break;
 			
-			case (Enums.Layer.AnimCannon):
+			case Enums.Layer.AnimCannon:
 				LayerManager.InsertLayer(LayerManager.Count, "CameraAnimSword", (GameObject)Resources.Load("Cameras/Camera-AnimCannon"), true);
 				break;
 			

@@ -21,7 +21,7 @@ public class Loading : MonoBehaviour
 		if (Util.gameType != Enums.GameType.NULL && (StorageManager.Instance.GetAmountOfPlays() > 0 && SceneManager.Instance.PreviousScene != Enums.Scene.Intro && SceneManager.Instance.PreviousScene != default(Enums.Scene))
 		   )
 		{
-			bool hasShownChartboostInterstitial = ChartboostCachingLoop.Instance.ShowInterstitial();
+			ChartboostCachingLoop.Instance.ShowInterstitial();
 		}
 	}
 }

@@ -433,7 +433,7 @@ public partial class ButtonManager : MonoBehaviour
     {
          if (StorageManager.Instance.CachedArmoredGuyUnlocked)
          {
-             SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+             SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
 
              GameObject gameOverArmoredGuy = GameObject.Find("ArmoredGuy");
              ArmoredGuyBehaviour playerBehaviour = gameOverArmoredGuy.GetComponent<ArmoredGuyBehaviour>();
@@ -442,7 +442,7 @@ public partial class ButtonManager : MonoBehaviour
          }
          else
          {
-             SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+             SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
              
              MainManager.Instance.RemoveTopLayer();
              MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
@@ -474,7 +474,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void InGame_CannonTutorial()
     {
-        GameObject cannon = (GameObject)Instantiate(Resources.Load(Strings.ObjectNames.CANNON_AND_COUNTER));
+        Instantiate(Resources.Load(Strings.ObjectNames.CANNON_AND_COUNTER));
         StorageManager.Instance.SetTutorialCannonState(0);
     }
 
@@ -902,14 +902,14 @@ public partial class ButtonManager : MonoBehaviour
 
     private void Store_ItemFreeCoins()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         CurrencyManager.Instance.AddCoins(1000);
         UpdateCoinsInGUI();
     }
 
     private void Store_ItemPackCoin()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MainManager.Instance.RemoveTopLayer();
         MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
     }
@@ -1002,7 +1002,7 @@ public partial class ButtonManager : MonoBehaviour
             }
             else
             {
-                mainManager.AddModalPopupWithCancel(CancelPurchase, global::Strings.DescriptionStoreItens.DESCRIPTION_NO_MONEY);
+                mainManager.AddModalPopupWithCancel(CancelPurchase, Strings.DescriptionStoreItens.DESCRIPTION_NO_MONEY);
             }
         }
         else
@@ -1201,11 +1201,11 @@ public partial class ButtonManager : MonoBehaviour
                 {
                     MusicPlayer.Instance.PlayMusic(Enums.Musics.Power, true);
                 }
-                else if (Util.gameType == global::Enums.GameType.Normal)
+                else if (Util.gameType == Enums.GameType.Normal)
                 {
                     MusicPlayer.Instance.PlayMusic(Enums.Musics.InGame2, true);
                 }
-                else if (Util.gameType == global::Enums.GameType.Hardcore)
+                else if (Util.gameType == Enums.GameType.Hardcore)
                 {
                     MusicPlayer.Instance.PlayMusic(Enums.Musics.HardcoreMode, true);
                 }
@@ -1245,7 +1245,7 @@ public partial class ButtonManager : MonoBehaviour
             button.color = new Color(button.color.r, button.color.g, button.color.b, 1.0f);
             icon.color = new Color(icon.color.r, icon.color.g, icon.color.b, 1.0f);
 
-            SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+            SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         }
 
         
@@ -1885,7 +1885,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void SecondChance50Ok()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MainManager.Instance.RemoveTopLayer();
 
         if (CurrencyManager.Instance.DecCoins(Constantes.StorePrices.PRICE_SECOND_CHANCE / 2))
@@ -1899,7 +1899,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void SecondChance75Ok()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MainManager.Instance.RemoveTopLayer();
 
         if (CurrencyManager.Instance.DecCoins((Constantes.StorePrices.PRICE_SECOND_CHANCE / 4) * 3))
@@ -1913,7 +1913,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void SecondChance100Ok()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MainManager.Instance.RemoveTopLayer();
 
         if (CurrencyManager.Instance.DecCoins(Constantes.StorePrices.PRICE_SECOND_CHANCE))
@@ -1934,7 +1934,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void SecondChance100ButtonOk()
     {
-        SoundPlayer.Instance.PlaySound(global::Enums.SoundEffects.Click);
+        SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Click);
         MainManager.Instance.RemoveTopLayer();
         MainManager.Instance.RemoveTopLayer();
         SceneProperties.Instance.IsGameOvering = false;

@@ -51,7 +51,7 @@ public abstract class Veiculo : MonoBehaviour
                     myTransform.parent.GetComponent<Grupo>().veiculo_PassouDaLinha();
                 }
 			}
-            if (myTransform.position.y > 2.3f)
+            if (myTransform.position.y > Constantes.LIMIT_Y_UP)
             {
                 DestroyWhenReachTop();
             }

@@ -129,7 +129,7 @@ public class ZigZag : Veiculo
 
             #endregion
 
-            if (myTransform.position.y > 2.3f)
+            if (myTransform.position.y > Constantes.LIMIT_Y_UP)
             {
                 DestroyWhenReachTop();       
             }

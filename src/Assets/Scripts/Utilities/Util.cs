@@ -22,19 +22,9 @@ public static class Util
     {
         if (gameObjectAux.transform.position.z > -99f)
         {
-            if (SpawnManager.Instance.VehiclesToAim.Find(x =>
-            {
-                if (x.GetInstanceID() == gameObjectAux.GetInstanceID())
-                {
-                    SpawnManager.Instance.VehiclesToAim.Remove(x);
-                    return true;
-                }
-                return false;
-            }))
-            {
-            }
+            SpawnManager.Instance.VehiclesToAim.Remove(gameObjectAux);
             SpawnManager.Instance.OnScreen--;
-            gameObjectAux.transform.position = new Vector3(0, 0, -100);
+            gameObjectAux.transform.position = Constantes.POSITION_IN_POOL;
             if (gameObjectAux.GetComponent<Veiculo>())
             {
                 gameObjectAux.GetComponent<Veiculo>().StopVehicle();
@@ -48,12 +38,12 @@ public static class Util
     }
     public static void SendObjectToPool(GameObject obj)
     {
-        obj.transform.position = new Vector3(0, 0, -100);
+        obj.transform.position = Constantes.POSITION_IN_POOL;
         obj.active = false;
     }
     public static void SendItemToPool(GameObject obj)
     {
-        obj.transform.position = new Vector3(0, 0, -100);
+        obj.transform.position = Constantes.POSITION_IN_POOL;
         obj.active = false;
     }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public abstract class AbstractReusablePool
 {
-    System.Collections.Generic.List<IReusable> mPool = new List<IReusable>();
+    List<IReusable> mPool = new List<IReusable>();
     AbstractReusableFactory mFactory;
     /// <exception cref="ArgumentNullException">Factory parameter is null</exception>
     protected AbstractReusablePool(AbstractReusableFactory factory)
